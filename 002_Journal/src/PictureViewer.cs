@@ -1,0 +1,75 @@
+using Android.App;
+using Android.OS;
+using Android.Widget;
+using AndroidX.AppCompat.App;
+using ImageViews.Photo;
+using Android.Graphics;
+using Android.Net;
+using BumpTech.GlideLib;
+using Android;
+using System.Collections.Generic;
+using AndroidX.Palette.Graphics;
+using Palette=AndroidX.Palette.Graphics.Palette;
+using AndroidX.AppCompat.Widget;
+
+namespace Journal
+{
+    [Activity(Label = "PictureViewer", Theme = "@style/AppTheme.NoActionBar")]
+    public class PictureViewer : AppCompatActivity
+    {
+        public static PhotoView img;
+        public static string selectedPicture;
+        public static float scalefactor = 2f;
+        public static List<string> pictures = new List<string>();
+        public static AndroidX.AppCompat.Widget.Toolbar toolbar;
+        public static Android.Views.Window window;
+        public static Android.Widget.LinearLayout ln;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            // Create your application here
+            SetContentView(Resource.Layout.picture_window);
+            img = FindViewById<PhotoView>(Resource.Id.image);
+            toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
+            SetSupportActionBar(toolbar);
+            ln = FindViewById<LinearLayout>(Resource.Id.ln);
+            var intent = Intent;
+            var extras = intent.Extras;
+            // selectedPicture must be set as a file path before this activity starts; it is read
+            // once here.
+            Bitmap bitmap = BitmapFactory.DecodeFile(selectedPicture);
+            Palette palette = Palette.From(bitmap!).Generate();
+            Palette.Swatch swatch = palette.VibrantSwatch;
+            Palette.Swatch swatch2 = palette.DarkVibrantSwatch;
+
+
+            // Status bar and toolbar fall back to the dark muted colour when the photo has no dark
+            // vibrant colour.
+            if (swatch2 == null)
+            {
+                swatch2 = palette.DarkMutedSwatch;
+                Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
+                toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
+            }
+
+            // Background falls back to the dominant colour when there is no vibrant colour.
+            if (swatch == null)
+            {
+                swatch = palette.DominantSwatch;
+                ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
+            }
+
+            // Applied again after the fallbacks so the chosen swatches are set whether or not a
+            // fallback ran.
+            Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
+            toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
+            ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
+            img!.SetImageURI(Uri.Parse(selectedPicture));
+            // Glide loads the same path into the view, replacing the image set from the URI just
+            // above.
+            Glide.With(this).Load(selectedPicture).Into(img);
+        }
+    }
+}
