@@ -13,11 +13,9 @@ using AndroidX.AppCompat.App;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
-using Google.Android.Material.Chip;
 using Google.Android.Material.FloatingActionButton;
 using Google.Android.Material.TextField;
 using Journal.Models;
-using Journal.Recyclerview;
 using Plugin.CurrentActivity;
 using SQLiteNetExtensionsAsync.Extensions;
 using System;
@@ -543,16 +541,16 @@ namespace Journal
         {
             emojis = new List<EmojiItem>
             {
-                new EmojiItem("Normal mood", Resource.Drawable.normal),
-                new EmojiItem("Happy", Resource.Drawable.happy),
-                new EmojiItem("Laughing", Resource.Drawable.laughing),
-                new EmojiItem("Surprised", Resource.Drawable.surprised),
-                new EmojiItem("Love", Resource.Drawable.love),
-                new EmojiItem("Sad", Resource.Drawable.sad),
-                new EmojiItem("Crying", Resource.Drawable.cry),
-                new EmojiItem("Crazy", Resource.Drawable.crazy),
-                new EmojiItem("Angry", Resource.Drawable.angry),
-                new EmojiItem("Thinking", Resource.Drawable.thinking)
+                new EmojiItem("Normal mood", Resource.Drawable.normalemoji),
+                new EmojiItem("Happy", Resource.Drawable.happyemoji),
+                new EmojiItem("Laughing", Resource.Drawable.laughingemoji),
+                new EmojiItem("Surprised", Resource.Drawable.surprisedemoji),
+                new EmojiItem("Love", Resource.Drawable.loveemoji),
+                new EmojiItem("Sad", Resource.Drawable.sademoji),
+                new EmojiItem("Crying", Resource.Drawable.cryingemoji),
+                new EmojiItem("Crazy", Resource.Drawable.crazyemoji),
+                new EmojiItem("Angry", Resource.Drawable.angryemoji),
+                new EmojiItem("Thinking", Resource.Drawable.thinkingemoji)
             };
         }
         /// <summary>
@@ -616,16 +614,16 @@ namespace Journal
         /// </summary>
         private void InitEmojis()
         {
-            angry = BitmapFactory.DecodeResource(Resources, Resource.Drawable.angry);
-            crazy = BitmapFactory.DecodeResource(Resources, Resource.Drawable.crazy);
-            crying = BitmapFactory.DecodeResource(Resources, Resource.Drawable.cry);
-            happy = BitmapFactory.DecodeResource(Resources, Resource.Drawable.happy);
-            laughing = BitmapFactory.DecodeResource(Resources, Resource.Drawable.laughing);
-            love = BitmapFactory.DecodeResource(Resources, Resource.Drawable.love);
-            normal = BitmapFactory.DecodeResource(Resources, Resource.Drawable.normal);
-            sad = BitmapFactory.DecodeResource(Resources, Resource.Drawable.sad);
-            surprised = BitmapFactory.DecodeResource(Resources, Resource.Drawable.surprised);
-            thinking = BitmapFactory.DecodeResource(Resources, Resource.Drawable.thinking);
+            angry = BitmapFactory.DecodeResource(Resources, Resource.Drawable.angryemoji);
+            crazy = BitmapFactory.DecodeResource(Resources, Resource.Drawable.crazyemoji);
+            crying = BitmapFactory.DecodeResource(Resources, Resource.Drawable.cryingemoji);
+            happy = BitmapFactory.DecodeResource(Resources, Resource.Drawable.happyemoji);
+            laughing = BitmapFactory.DecodeResource(Resources, Resource.Drawable.laughingemoji);
+            love = BitmapFactory.DecodeResource(Resources, Resource.Drawable.loveemoji);
+            normal = BitmapFactory.DecodeResource(Resources, Resource.Drawable.normalemoji);
+            sad = BitmapFactory.DecodeResource(Resources, Resource.Drawable.sademoji);
+            surprised = BitmapFactory.DecodeResource(Resources, Resource.Drawable.surprisedemoji);
+            thinking = BitmapFactory.DecodeResource(Resources, Resource.Drawable.thinkingemoji);
         }
         protected override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {

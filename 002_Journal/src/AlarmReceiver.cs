@@ -7,6 +7,7 @@ namespace Journal
     /// <summary>
     /// Posts the daily reminder. Tapping it opens AddActivity to write a new entry.
     /// </summary>
+    [BroadcastReceiver]
     public class AlarmReceiver : BroadcastReceiver
     {
         private NotificationManager notificationManager;

@@ -6,7 +6,6 @@ using Android.Provider;
 using Android.Content;
 using System.Threading.Tasks;
 using Android.Net;
-using Android.Database.Sqlite;
 
 namespace Journal
 {

@@ -17,10 +17,10 @@ namespace Journal
             string docpath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string path= System.IO.Path.Combine(docpath, "entryDB.db3");
             DB = new SQLiteAsyncConnection(path,true);
-            // The table creations are not awaited, so a query issued right after InitDatabase can
-            // run before the tables exist.
-            DB.CreateTableAsync<Models.Entry>();
-            DB.CreateTableAsync<Models.Photo>();
+            // The table creations are waited for, so a query issued right after InitDatabase finds
+            // the tables.
+            DB.CreateTableAsync<Models.Entry>().Wait();
+            DB.CreateTableAsync<Models.Photo>().Wait();
         }
     }
 }

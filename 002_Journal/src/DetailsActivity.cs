@@ -28,7 +28,6 @@ using Plugin.CurrentActivity;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static Android.App.DatePickerDialog;
 
 namespace Journal
 {
@@ -339,10 +338,10 @@ namespace Journal
         }
         private void InitFontFace()
         {
-            comic = ResourcesCompat.GetFont(this, Resource.Font.comic);
-            lucida = ResourcesCompat.GetFont(this, Resource.Font.lucida);
-            gabriola = ResourcesCompat.GetFont(this, Resource.Font.gabriola);
-            ebrima = ResourcesCompat.GetFont(this, Resource.Font.ebrima);
+            comic = ResourcesCompat.GetFont(this, Resource.Font.COMICI);
+            lucida = ResourcesCompat.GetFont(this, Resource.Font.LHANDW);
+            gabriola = ResourcesCompat.GetFont(this, Resource.Font.GABRIOLA);
+            ebrima = ResourcesCompat.GetFont(this, Resource.Font.EBRIMA);
         }
     }
     /// <summary>

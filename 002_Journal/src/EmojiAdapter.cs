@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 

@@ -320,10 +320,10 @@ namespace Journal
 
             private void InitFontFace()
             {
-                comic = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.comic);
+                comic = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.COMICI);
                 lucida = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.LHANDW);
-                gabriola = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.Gabriola);
-                ebrima = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.ebrima);
+                gabriola = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.GABRIOLA);
+                ebrima = ResourcesCompat.GetFont(ItemView.Context, Resource.Font.EBRIMA);
             }
         }
 

@@ -18,7 +18,6 @@ using Google.Android.Material.FloatingActionButton;
 using Google.Android.Material.Snackbar;
 using Journal.Models;
 using SQLite;
-using SQLiteNetExtensions.Extensions;
 using SQLiteNetExtensionsAsync.Extensions;
 using System;
 using System.Collections.Generic;
@@ -182,6 +181,8 @@ namespace Journal
             rc.SetLayoutManager(new LinearLayoutManager(this));
 
             rc.SetAdapter(entryadapter); 
+
+            new ItemTouchHelper(new SwipeHelper()).AttachToRecyclerView(rc);
 
 
             add.Click += (s, e) =>

@@ -253,9 +253,15 @@ namespace Journal {
 			
 			public const int fingerprint_dialog_fp_to_error = 2131230958;
 			
+			public const int gradient = 2131231025;
+			
 			public const int gradienttoolbar = 2131230960;
 			
+			public const int gradient_color = 2131231026;
+			
 			public const int happyemoji = 2131230961;
+			
+			public const int icon_1 = 2131231029;
 			
 			public const int ic_arrow_down_24dp = 2131230962;
 			
@@ -266,6 +272,10 @@ namespace Journal {
 			public const int ic_clear_black_24dp = 2131230965;
 			
 			public const int ic_edit_black_24dp = 2131230966;
+			
+			public const int ic_hideGalleryH = 2131231027;
+			
+			public const int ic_hidgallery_v = 2131231028;
 			
 			public const int ic_keyboard_arrow_left_black_24dp = 2131230967;
 			
@@ -527,6 +537,10 @@ namespace Journal {
 			
 			public const int addactivitytoolbar = 2131361863;
 			
+			public const int addbtn = 2131362259;
+			
+			public const int addButton = 2131362256;
+			
 			public const int addcameraimages = 2131361864;
 			
 			public const int added_image = 2131361865;
@@ -540,6 +554,10 @@ namespace Journal {
 			public const int addgalleryimages = 2131361869;
 			
 			public const int addimages = 2131361870;
+			
+			public const int add_activity_recyclerview_gallery = 2131362257;
+			
+			public const int add_recyclerview_image_holder = 2131362258;
 			
 			public const int alertTitle = 2131361871;
 			
@@ -568,6 +586,8 @@ namespace Journal {
 			public const int autoCompleteToEnd = 2131361882;
 			
 			public const int autoCompleteToStart = 2131361883;
+			
+			public const int backup = 2131362260;
 			
 			public const int barrier = 2131361884;
 			
@@ -599,9 +619,21 @@ namespace Journal {
 			
 			public const int browser_actions_menu_view = 2131361896;
 			
+			public const int btnHideGallery = 2131362261;
+			
+			public const int btn_deleteimage = 2131362262;
+			
+			public const int btn_detailpicturesrc = 2131362263;
+			
+			public const int btn_export = 2131362264;
+			
+			public const int btn_toolbar_details = 2131362265;
+			
 			public const int buttonPanel = 2131361897;
 			
 			public const int cache_measures = 2131361898;
+			
+			public const int camerafab = 2131362266;
 			
 			public const int cameraview = 2131361899;
 			
@@ -641,6 +673,8 @@ namespace Journal {
 			
 			public const int collectionindicator = 2131361917;
 			
+			public const int collection_icon = 2131362267;
+			
 			public const int confirm_button = 2131361918;
 			
 			public const int container = 2131361919;
@@ -663,6 +697,8 @@ namespace Journal {
 			
 			public const int cut = 2131361927;
 			
+			public const int date = 2131362268;
+			
 			public const int date_picker_actions = 2131361928;
 			
 			public const int decelerate = 2131361929;
@@ -672,6 +708,10 @@ namespace Journal {
 			public const int decor_content_parent = 2131361931;
 			
 			public const int default_activity_button = 2131361932;
+			
+			public const int delete = 2131362269;
+			
+			public const int deleteentry = 2131362270;
 			
 			public const int delete_button = 2131361933;
 			
@@ -691,7 +731,13 @@ namespace Journal {
 			
 			public const int design_navigation_view = 2131361941;
 			
+			public const int detailEntryImg = 2131362271;
+			
+			public const int details_image = 2131362273;
+			
 			public const int details_toolbar = 2131361942;
+			
+			public const int detailTitle = 2131362272;
 			
 			public const int dialog_button = 2131361943;
 			
@@ -725,11 +771,17 @@ namespace Journal {
 			
 			public const int easeOut = 2131361958;
 			
+			public const int edit = 2131362274;
+			
+			public const int editentry = 2131362275;
+			
 			public const int edit_button = 2131361959;
 			
 			public const int edit_entry = 2131361960;
 			
 			public const int edit_query = 2131361961;
+			
+			public const int emojicon = 2131362276;
 			
 			public const int emojiimg = 2131361962;
 			
@@ -751,6 +803,8 @@ namespace Journal {
 			
 			public const int entry_emojiicon = 2131361971;
 			
+			public const int entry_note = 2131362277;
+			
 			public const int entry_notetxt = 2131361972;
 			
 			public const int entry_scrollview = 2131361973;
@@ -764,6 +818,8 @@ namespace Journal {
 			public const int entryphoto = 2131361977;
 			
 			public const int entrytitletxt = 2131361978;
+			
+			public const int etnote = 2131362278;
 			
 			public const int exitUntilCollapsed = 2131361979;
 			
@@ -795,6 +851,8 @@ namespace Journal {
 			
 			public const int fingerscanb = 2131361993;
 			
+			public const int finger_scan = 2131362279;
+			
 			public const int fitToContents = 2131361994;
 			
 			public const int @fixed = 2131361995;
@@ -806,6 +864,8 @@ namespace Journal {
 			public const int fragment_container_view_tag = 2131361998;
 			
 			public const int FUNCTION = 2131361796;
+			
+			public const int galleryfab = 2131362280;
 			
 			public const int gallerylayout = 2131362000;
 			
@@ -857,6 +917,10 @@ namespace Journal {
 			
 			public const int imageView = 2131362023;
 			
+			public const int image_view_emoji = 2131362281;
+			
+			public const int img_gallery = 2131362282;
+			
 			public const int img_holder = 2131362024;
 			
 			public const int info = 2131362025;
@@ -901,6 +965,10 @@ namespace Journal {
 			
 			public const int list_item = 2131362045;
 			
+			public const int ln = 2131362283;
+			
+			public const int login_pass = 2131362284;
+			
 			public const int masked = 2131362046;
 			
 			public const int materialCardView = 2131362047;
@@ -928,6 +996,8 @@ namespace Journal {
 			public const int month_title = 2131362057;
 			
 			public const int moodselection = 2131362058;
+			
+			public const int mood_selection = 2131362285;
 			
 			public const int motion_base = 2131362059;
 			
@@ -982,6 +1052,8 @@ namespace Journal {
 			public const int normal = 2131362085;
 			
 			public const int noScroll = 2131362083;
+			
+			public const int note = 2131362286;
 			
 			public const int notification_background = 2131362086;
 			
@@ -1045,6 +1117,8 @@ namespace Journal {
 			
 			public const int percent = 2131362115;
 			
+			public const int picture = 2131362287;
+			
 			public const int picviewer_toolbar = 2131362116;
 			
 			public const int picviewerback = 2131362117;
@@ -1068,6 +1142,8 @@ namespace Journal {
 			public const int ratio = 2131362126;
 			
 			public const int rectangles = 2131362127;
+			
+			public const int recyclerview = 2131362288;
 			
 			public const int recycler_view = 2131362128;
 			
@@ -1113,6 +1189,8 @@ namespace Journal {
 			
 			public const int search_edit_frame = 2131362149;
 			
+			public const int search_field = 2131362289;
+			
 			public const int search_go_btn = 2131362150;
 			
 			public const int search_mag_icon = 2131362151;
@@ -1136,6 +1214,8 @@ namespace Journal {
 			public const int select_dialog_listview = 2131362160;
 			
 			public const int selected = 2131362161;
+			
+			public const int settings = 2131362290;
 			
 			public const int set_passcode = 2131362162;
 			
@@ -1271,17 +1351,25 @@ namespace Journal {
 			
 			public const int textinput_helper_text = 2131362223;
 			
+			public const int text_view_emoji = 2131362291;
+			
 			public const int time = 2131362224;
 			
 			public const int tip = 2131362225;
+			
+			public const int TipText = 2131362255;
 			
 			public const int title = 2131362226;
 			
 			public const int titleDividerNoCustom = 2131362227;
 			
+			public const int title_of_entry = 2131362292;
+			
 			public const int title_template = 2131362228;
 			
 			public const int toggle = 2131362229;
+			
+			public const int toolbar = 2131362293;
 			
 			public const int top = 2131362230;
 			
@@ -1310,6 +1398,8 @@ namespace Journal {
 			public const int transition_transform = 2131362240;
 			
 			public const int triangle = 2131362241;
+			
+			public const int tv_EntryDate = 2131362294;
 			
 			public const int tv_input_tip = 2131362242;
 			
@@ -1342,6 +1432,84 @@ namespace Journal {
 			}
 			
 			private Id() {
+			}
+		}
+		
+		public class Layout {
+			
+			public const int activity_add = 2131558401;
+			
+			public const int activity_detailscreen = 2131558402;
+			
+			public const int activity_login = 2131558403;
+			
+			public const int activity_main = 2131558404;
+			
+			public const int add_recyclerview = 2131558405;
+			
+			public const int emoji_spinner_item = 2131558406;
+			
+			public const int entry_list_layout = 2131558407;
+			
+			public const int entry_list_layout2 = 2131558408;
+			
+			public const int entry_list_layout3 = 2131558409;
+			
+			public const int ImageLayout = 2131558400;
+			
+			public const int picture_window = 2131558410;
+			
+			public const int rvgallery = 2131558411;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
+		public class Menu {
+			
+			public const int add_entry = 2131623936;
+			
+			public const int main_menu = 2131623937;
+			
+			public const int options_layout = 2131623938;
+			
+			static Menu() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Menu() {
+			}
+		}
+		
+		public class String {
+			
+			public const int app_name = 2131755008;
+			
+			public const int entry_saved = 2131755009;
+			
+			static String() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String() {
+			}
+		}
+		
+		public class Xml {
+			
+			public const int file_paths = 2131886080;
+			
+			public const int pref_settings = 2131886081;
+			
+			static Xml() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml() {
 			}
 		}
 	}

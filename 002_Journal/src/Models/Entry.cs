@@ -3,7 +3,6 @@ using SQLiteNetExtensions.Attributes;
 using System;
 using System.Collections.Generic;
 using Android.Graphics;
-using Android.Media;
 using Android.Net;
 
 namespace Journal.Models
