@@ -384,7 +384,7 @@ namespace Journal
                             // then writes its photo relationship.
                             await DBEngine.DB.UpdateAsync(entry);
                             await DBEngine.DB.UpdateWithChildrenAsync(entry);
-                            DetailsActivity._rCAdapter.NotifyDataSetChanged();
+                            DetailsActivity._rCAdapter?.NotifyDataSetChanged();
                         }).Wait();
                     }
                     catch (Exception ex)
