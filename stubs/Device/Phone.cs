@@ -88,8 +88,8 @@ namespace Device
         internal static string Package { get; private set; }
         internal static Context AppContext { get; private set; }
 
-        // Starts the app: its storage in dataDir, its resources and manifest, its binding registrations,
-        // then its launcher activity.
+        // Starts the app: its storage in dataDir, its resources and manifest, the type registrations of
+        // the app's assemblies (those of its folder that the runtime resolves), then its launcher activity.
         static void Start(Assembly app, string dataDir)
         {
             DataDir = Path.GetFullPath(dataDir);
@@ -98,13 +98,14 @@ namespace Device
             Directory.CreateDirectory(Path.Combine(DataDir, "Documents"));
             Directory.CreateDirectory(Path.Combine(DataDir, ".local", "share"));
             Android.Content.Res.Resources.App = app;
-            var manifest = XElement.Load(Path.Combine(Path.GetDirectoryName(app.Location), "Properties", "AndroidManifest.xml"));
+            var folder = Path.GetDirectoryName(app.Location);
+            var manifest = XElement.Load(Path.Combine(folder, "Properties", "AndroidManifest.xml"));
             XNamespace android = "http://schemas.android.com/apk/res/android";
             Package = (string)manifest.Attribute("package");
             permissions = manifest.Elements("uses-permission").Select(e => (string)e.Attribute(android + "name")).ToHashSet();
             authorities = manifest.Descendants("provider").Select(e => (string)e.Attribute(android + "authorities")).ToHashSet();
-            foreach (var assembly in app.GetReferencedAssemblies().Select(Assembly.Load).Prepend(app))
-                assembly.GetType("Java.Interop.__TypeRegistrations")?.GetMethod("RegisterPackages").Invoke(null, null);
+            foreach (var file in ((string)System.AppContext.GetData("TRUSTED_PLATFORM_ASSEMBLIES")).Split(Path.PathSeparator).Where(f => Path.GetDirectoryName(f) == folder))
+                Assembly.Load(AssemblyName.GetAssemblyName(file)).GetType("Java.Interop.__TypeRegistrations")?.GetMethod("RegisterPackages").Invoke(null, null);
             looper = new Looper();
             SynchronizationContext.SetSynchronizationContext(looper);
             AppContext = new Context();

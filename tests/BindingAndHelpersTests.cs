@@ -1,0 +1,45 @@
+using Android.Runtime;
+using Java.Interop;
+using Journal.Models;
+
+namespace Journal.Tests;
+
+// In this process, one after another: the app's start registers the binding's types, and the
+// adapter's entries are shared statics.
+public class BindingAndHelpersTests
+{
+    [Fact]
+    public void TheStartRegistersThePasscodeViewClasses()
+    {
+        global::Device.Phone.Run(typeof(MainActivity).Assembly, Device.NewDataFolder(), new StringReader("quit"), TextWriter.Null);
+
+        Assert.Equal(typeof(Hanks.PasscodeViewLib.PasscodeView), TypeManager.GetJavaToManagedType("com/hanks/passcodeview/PasscodeView"));
+        Assert.Equal(typeof(Hanks.PasscodeViewLib.CircleView), TypeManager.GetJavaToManagedType("com/hanks/passcodeview/CircleView"));
+        Assert.Null(TypeManager.GetJavaToManagedType("com/hanks/passcodeview/KeyboardView"));
+    }
+
+    [Fact]
+    public void ObjectExtensionsRoundTripOnlyTheirOwnWrappers()
+    {
+        Assert.Equal(5, 5.ToJavaObject().ToNetObject<int>());
+        Assert.Null(((string)null).ToJavaObject());
+        Assert.Null(ObjectExtensions.ToNetObject<string>(null));
+        var error = Assert.Throws<InvalidOperationException>(() => new Java.Lang.String("x").ToNetObject<string>());
+        Assert.StartsWith("Unable to convert to .NET object.", error.Message);
+    }
+
+    [Fact]
+    public void FilterHelperLeavesTheEntriesWhoseTitleHoldsTheText()
+    {
+        var entries = new JavaList<Entry>();
+        foreach (var title in new[] { "Trip", "Road TRIP", "Garden" })
+            entries.Add(new Entry { Title = title });
+        var filter = new FilterHelper(new EntryRecyclerviewAdapter(null, null), entries);
+
+        filter.InvokeFilter(new Java.Lang.String("trip"));
+        Assert.Equal(["Trip", "Road TRIP"], EntryRecyclerviewAdapter.GetEntries().Select(e => e.Title));
+
+        filter.InvokeFilter(new Java.Lang.String(""));
+        Assert.Equal(3, EntryRecyclerviewAdapter.GetEntries().Count);
+    }
+}
