@@ -22,16 +22,16 @@ namespace AndroidX.Preference
 
         public static ISharedPreferences GetDefaultSharedPreferences(Context context) => Default;
 
-        // Writes the XML's default values of the keys not yet set, once, unless readAgain.
+        // Writes the XML's default values of the keys not yet set, once, unless readAgain; the flag that
+        // says so is kept in the one preferences file.
         public static void SetDefaultValues(Context context, int resId, bool readAgain)
         {
-            var done = new SharedPreferences("_has_set_default_values");
-            if (!readAgain && done.Contains("_has_set_default_values"))
-                return;
             var prefs = Default;
+            if (!readAgain && prefs.Contains("_has_set_default_values"))
+                return;
             foreach (var p in Read(resId).Where(p => p.Default != null && !prefs.Contains(p.Key)))
                 prefs.PutString(p.Key, p.Default);
-            done.PutString("_has_set_default_values", "true");
+            prefs.PutString("_has_set_default_values", "true");
         }
 
         internal static List<Pref> Read(int resId) =>
