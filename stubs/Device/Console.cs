@@ -67,14 +67,25 @@ namespace Device
         static View Row(string id, string row)
         {
             var list = Find(id) as RecyclerView ?? throw new CommandException(id + " is not a list");
-            int n = int.Parse(row);
+            int n = Number(row);
             return n >= 0 && n < list.ChildCount ? list.GetChildAt(n) : throw new CommandException(id + " has no row " + n);
         }
 
         static string Rest(string[] w, int from) => string.Join(" ", w.Skip(from));
 
+        // How many words each command needs after its name.
+        static readonly Dictionary<string, int> Arguments = new Dictionary<string, int>
+        {
+            ["click"] = 1, ["longpress"] = 2, ["type"] = 1, ["select"] = 2, ["menu"] = 1, ["popup"] = 1, ["dialog"] = 1,
+            ["pick"] = 1, ["camera"] = 1, ["swipe"] = 3, ["touch"] = 1, ["pref"] = 1
+        };
+
+        static int Number(string word) => int.TryParse(word, out int n) ? n : throw new CommandException(word + " is not a number");
+
         static void Command(string[] w)
         {
+            if (Arguments.TryGetValue(w[0], out int needed) && w.Length - 1 < needed)
+                throw new CommandException(w[0] + " needs " + needed + " more word(s); see the README");
             switch (w[0])
             {
                 case "show":
@@ -98,7 +109,7 @@ namespace Device
                     break;
                 case "select":
                     var spinner = Find(w[1]) as Spinner ?? throw new CommandException(w[1] + " is not a spinner");
-                    int item = int.Parse(w[2]);
+                    int item = Number(w[2]);
                     if (item < 0 || item >= spinner.Adapter.Count)
                         throw new CommandException(w[1] + " has no item " + item);
                     spinner.SetSelection(item);
@@ -138,7 +149,7 @@ namespace Device
                 case "swipe":
                     var list = Find(w[1]) as RecyclerView ?? throw new CommandException(w[1] + " is not a list");
                     Row(w[1], w[2]);
-                    (list.TouchHelper ?? throw new CommandException(w[1] + " cannot be swiped")).Swipe(list, int.Parse(w[2]), float.Parse(w[3], System.Globalization.CultureInfo.InvariantCulture));
+                    (list.TouchHelper ?? throw new CommandException(w[1] + " cannot be swiped")).Swipe(list, Number(w[2]), Number(w[3]));
                     break;
                 case "touch":
                     var touched = Find(w[1]);
