@@ -75,7 +75,9 @@ namespace Device
         internal static readonly HashSet<string> Channels = new HashSet<string>();
         internal static readonly List<Notification> Notifications = new List<Notification>();
         internal static readonly HashSet<string> Granted = new HashSet<string>();
-        static HashSet<string> permissions, authorities;
+        static HashSet<string> permissions;
+        // Each provider's authority and its roots (name, folder) from its FILE_PROVIDER_PATHS xml.
+        static Dictionary<string, List<(string Name, string Folder)>> authorities;
         static readonly NotificationManager notificationManager = new NotificationManager();
         static readonly AlarmManager alarmManager = new AlarmManager();
         internal static AndroidX.AppCompat.App.AlertDialog Dialog;
@@ -102,7 +104,9 @@ namespace Device
             XNamespace android = "http://schemas.android.com/apk/res/android";
             Package = (string)manifest.Attribute("package");
             permissions = manifest.Elements("uses-permission").Select(e => (string)e.Attribute(android + "name")).ToHashSet();
-            authorities = manifest.Descendants("provider").Select(e => (string)e.Attribute(android + "authorities")).ToHashSet();
+            authorities = manifest.Descendants("provider").ToDictionary(e => (string)e.Attribute(android + "authorities"), e => e.Elements("meta-data")
+                .SelectMany(m => Android.Content.Res.Resources.Xml(Android.Content.Res.Resources.IdOf("xml", ((string)m.Attribute(android + "resource")).Substring(5))).Elements("external-files-path"))
+                .Select(p => ((string)p.Attribute("name"), Path.Combine(DataDir, "external", (string)p.Attribute("path")))).ToList());
             foreach (var assembly in app.GetReferencedAssemblies().Select(Assembly.Load).Prepend(app))
                 assembly.GetType("Java.Interop.__TypeRegistrations")?.GetMethod("RegisterPackages").Invoke(null, null);
             looper = new Looper();
@@ -138,14 +142,15 @@ namespace Device
         // external/<type>/ in the data folder, created on first use.
         internal static string External(string type) => Directory.CreateDirectory(Path.Combine(DataDir, "external", type)).FullName;
 
+        // content://authority/<root name>/<path under that root>, as FileProvider names a file.
         internal static Android.Net.Uri ContentUri(string authority, string path)
         {
-            if (!authorities.Contains(authority))
+            if (!authorities.TryGetValue(authority, out var roots))
                 throw new ArgumentException("Couldn't find meta-data for provider with authority " + authority);
-            var relative = Path.GetRelativePath(Path.Combine(DataDir, "external"), path);
-            if (relative.StartsWith(".."))
-                throw new ArgumentException("Failed to find configured root that contains " + path);
-            return Android.Net.Uri.Parse("content://" + authority + "/external_files/" + relative);
+            foreach (var (name, folder) in roots)
+                if (!Path.GetRelativePath(folder, path).StartsWith(".."))
+                    return Android.Net.Uri.Parse("content://" + authority + "/" + name + "/" + Path.GetRelativePath(folder, path));
+            throw new ArgumentException("Failed to find configured root that contains " + path);
         }
 
         // The file behind a file:// uri, a content:// uri of the app's provider, or a plain path.
@@ -158,10 +163,10 @@ namespace Device
                     return text.Substring("file://".Length);
                 case "content":
                     var rest = text.Substring("content://".Length);
-                    var authority = rest.Substring(0, rest.IndexOf('/'));
-                    if (!authorities.Contains(authority))
-                        throw new FileNotFoundException("No content provider: " + text);
-                    return Path.Combine(DataDir, "external", rest.Substring(rest.IndexOf("/external_files/") + "/external_files/".Length));
+                    var parts = rest.Split('/', 3);
+                    var root = authorities.GetValueOrDefault(parts[0])?.FirstOrDefault(r => r.Name == parts[1]).Folder
+                        ?? throw new FileNotFoundException("No content provider: " + text);
+                    return Path.Combine(root, parts[2]);
                 default:
                     return text;
             }
