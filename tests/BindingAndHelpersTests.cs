@@ -24,7 +24,7 @@ public class BindingAndHelpersTests
         Assert.Equal(5, 5.ToJavaObject().ToNetObject<int>());
         Assert.Null(((string)null).ToJavaObject());
         Assert.Null(ObjectExtensions.ToNetObject<string>(null));
-        var error = Assert.Throws<InvalidOperationException>(() => new Java.Lang.String("x").ToNetObject<string>());
+        var error = Assert.Throws<InvalidOperationException>(() => new Java.Lang.Object().ToNetObject<string>());
         Assert.StartsWith("Unable to convert to .NET object.", error.Message);
     }
 
@@ -36,10 +36,18 @@ public class BindingAndHelpersTests
             entries.Add(new Entry { Title = title });
         var filter = new FilterHelper(new EntryRecyclerviewAdapter(null, null), entries);
 
-        filter.InvokeFilter(new Java.Lang.String("trip"));
+        filter.InvokeFilter(new Text("trip"));
         Assert.Equal(["Trip", "Road TRIP"], EntryRecyclerviewAdapter.GetEntries().Select(e => e.Title));
 
-        filter.InvokeFilter(new Java.Lang.String(""));
+        filter.InvokeFilter(new Text(""));
         Assert.Equal(3, EntryRecyclerviewAdapter.GetEntries().Count);
+    }
+
+    // A CharSequence, as the search field would hand the filter.
+    class Text(string value) : Java.Lang.Object, Java.Lang.ICharSequence
+    {
+        public int Length() => value.Length;
+
+        public override string ToString() => value;
     }
 }

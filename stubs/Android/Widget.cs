@@ -163,10 +163,7 @@ namespace Android.Widget
         {
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
             {
-                Position = position;
             }
-
-            public int Position { get; }
         }
     }
 

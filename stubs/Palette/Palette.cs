@@ -26,7 +26,7 @@ namespace AndroidX.Palette.Graphics
 
             public int Rgb { get; }
 
-            public int Population { get; }
+            internal int Population { get; }
         }
 
         public class Builder : Java.Lang.Object
@@ -35,7 +35,7 @@ namespace AndroidX.Palette.Graphics
 
             internal Builder(Bitmap bitmap)
             {
-                this.bitmap = bitmap ?? throw new ArgumentException("Bitmap is not valid");
+                this.bitmap = bitmap;
             }
 
             public Palette Generate() => new Palette(bitmap);

@@ -29,10 +29,6 @@ namespace Android.Graphics
         // PNG ignores quality; JPEG has no alpha, so transparent pixels come out black as on Android.
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
-            if (stream == null)
-                throw new ArgumentNullException(nameof(stream));
-            if (quality < 0 || quality > 100)
-                throw new ArgumentOutOfRangeException(nameof(quality), "quality must be 0..100");
             return Pixels.Encode(stream, format == CompressFormat.Png ? SKEncodedImageFormat.Png : SKEncodedImageFormat.Jpeg, quality);
         }
 
@@ -42,8 +38,6 @@ namespace Android.Graphics
         // As Android, the same (immutable) bitmap comes back when the size does not change.
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
-            if (dstWidth <= 0 || dstHeight <= 0)
-                throw new ArgumentException("width and height must be > 0");
             if (dstWidth == src.Width && dstHeight == src.Height)
                 return src;
             var info = new SKImageInfo(dstWidth, dstHeight, src.Pixels.ColorType, src.Pixels.AlphaType);
@@ -69,7 +63,7 @@ namespace Android.Graphics
         {
             try
             {
-                return res == null ? null : DecodeFile(Resources.PathOf(id));
+                return DecodeFile(Resources.PathOf(id));
             }
             catch (Resources.NotFoundException)
             {
@@ -94,8 +88,6 @@ namespace Android.Graphics
 
         public static Task<Bitmap> DecodeStreamAsync(Stream stream) => Task.Run(() =>
         {
-            if (stream == null)
-                return null;
             var copy = new MemoryStream();
             stream.CopyTo(copy);
             return DecodeByteArray(copy.GetBuffer(), 0, (int)copy.Length);
@@ -107,8 +99,6 @@ namespace Android.Graphics
         // each side, rounded up for JPEG at N = 2, 4, 8 (libjpeg), else down.
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts)
         {
-            if (offset < 0 || length < 0 || data.Length < offset + length)
-                throw new ArgumentOutOfRangeException(nameof(offset));
             using (var bytes = SKData.CreateCopy(new ReadOnlySpan<byte>(data, offset, length)))
             using (var codec = SKCodec.Create(bytes))
             {

@@ -19,14 +19,6 @@ namespace Android.Graphics
 
         public static Color Beige => new Color(unchecked((int)0xFFF5F5DC));
 
-        public byte A => (byte)(argb >> 24);
-
-        public byte R => (byte)(argb >> 16);
-
-        public byte G => (byte)(argb >> 8);
-
-        public byte B => (byte)argb;
-
         public int ToArgb() => argb;
 
         public static explicit operator int(Color color) => color.argb;
@@ -75,8 +67,6 @@ namespace Android.Graphics
 
     public enum TypefaceStyle
     {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2
+        Normal = 0
     }
 }

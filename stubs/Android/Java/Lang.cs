@@ -15,21 +15,6 @@ namespace Java.Lang
     {
         int Length();
     }
-
-    // A managed string handed to code that takes a CharSequence.
-    public sealed class String : Object, ICharSequence
-    {
-        readonly string value;
-
-        public String(string value)
-        {
-            this.value = value ?? "";
-        }
-
-        public int Length() => value.Length;
-
-        public override string ToString() => value;
-    }
 }
 
 namespace Java.Util
