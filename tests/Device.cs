@@ -7,6 +7,10 @@ public static class Device
 {
     public static string NewDataFolder() => Directory.CreateTempSubdirectory("journal-").FullName;
 
+    // The commands that add an entry from the list.
+    public static string[] AddEntry(string title, string note) =>
+        ["click addButton", "type title_of_entry " + title, "type entry_note " + note, "menu action_save"];
+
     // The screens the device printed, one a command, each starting with the activity's name; other
     // lines (a command that could not be done, a crash) stay in the screen before them.
     public static string[] Run(string dataFolder, params string[] commands)

@@ -5,9 +5,6 @@ namespace Journal.Tests;
 
 public class EntriesTests
 {
-    static string[] Add(string title, string note) =>
-        ["click addButton", "type title_of_entry " + title, "type entry_note " + note, "menu action_save"];
-
     static List<Entry> Saved(string dataFolder)
     {
         using var db = new SQLiteConnection(Path.Combine(dataFolder, "Documents", "entryDB.db3"));
@@ -49,7 +46,7 @@ public class EntriesTests
     public void SearchNarrowsTheListByTitleAndAnEmptyFieldListsAllAgain()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, [.. Add("Trip", "a"), .. Add("Road TRIP", "b"), .. Add("Garden", "c")]);
+        Device.Run(dir, [.. Device.AddEntry("Trip", "a"), .. Device.AddEntry("Road TRIP", "b"), .. Device.AddEntry("Garden", "c")]);
 
         var screens = Device.Run(dir, "type search_field trip", "type search_field zzz", "type search_field");
 
@@ -64,7 +61,7 @@ public class EntriesTests
     public void OpeningAnEntryShowsItsDetailsAndTheStripCanBeHidden()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, Add("Trip", "Sunny day"));
+        Device.Run(dir, Device.AddEntry("Trip", "Sunny day"));
 
         var screens = Device.Run(dir, "click recyclerview 0", "click btnHideGallery", "click btnHideGallery", "back");
 
@@ -83,7 +80,7 @@ public class EntriesTests
     public void EditingFromThePopupChangesTheEntryWithoutDuplicatingIt()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, Add("Trip", "a"));
+        Device.Run(dir, Device.AddEntry("Trip", "a"));
 
         var screens = Device.Run(dir, "longpress recyclerview 0", "popup edit", "type title_of_entry Long trip", "menu action_save");
 
@@ -98,7 +95,7 @@ public class EntriesTests
     public void EditingFromTheDetailsClosesThemAndSavesTheEntry()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, Add("Trip", "a"));
+        Device.Run(dir, Device.AddEntry("Trip", "a"));
 
         var screens = Device.Run(dir, "click recyclerview 0", "click editentry", "type title_of_entry Long trip", "menu action_save", "back");
 
@@ -113,7 +110,7 @@ public class EntriesTests
     public void DeletingFromThePopupAsksFirst()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, [.. Add("Trip", "a"), .. Add("Garden", "b")]);
+        Device.Run(dir, [.. Device.AddEntry("Trip", "a"), .. Device.AddEntry("Garden", "b")]);
 
         var screens = Device.Run(dir, "longpress recyclerview 0", "popup delete", "dialog no", "longpress recyclerview 0", "popup delete", "dialog yes");
 
@@ -128,7 +125,7 @@ public class EntriesTests
     public void DeletingFromTheDetailsClosesThem()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, Add("Trip", "a"));
+        Device.Run(dir, Device.AddEntry("Trip", "a"));
 
         var screens = Device.Run(dir, "click recyclerview 0", "click deleteentry", "dialog yes");
 

@@ -14,8 +14,7 @@ public class SettingsTests
     public void AStoredFontStyleAndSizeReachTheDetailsScreen()
     {
         var data = Device.NewDataFolder();
-        var settings = Device.Run(data, "menu settings", "pref fontstyle Comic", "pref fontsizes 22", "back",
-            "click addButton", "type title_of_entry Trip", "type entry_note Sunny day", "menu action_save");
+        var settings = Device.Run(data, ["menu settings", "pref fontstyle Comic", "pref fontsizes 22", "back", .. Device.AddEntry("Trip", "Sunny day")]);
         Assert.Contains("preference fontstyle \"Font style\" = \"Ebrima\"", settings[0]);
 
         var screens = Device.Run(data, "show", "click recyclerview 0");

@@ -5,8 +5,7 @@ public class SwipeTests
     static string TwoEntries()
     {
         var dir = Device.NewDataFolder();
-        Device.Run(dir, "click addButton", "type title_of_entry A", "type entry_note a", "menu action_save",
-            "click addButton", "type title_of_entry B", "type entry_note b", "menu action_save");
+        Device.Run(dir, [.. Device.AddEntry("A", "a"), .. Device.AddEntry("B", "b")]);
         return dir;
     }
 
