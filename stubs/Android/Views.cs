@@ -142,7 +142,7 @@ namespace Android.Views
     // Builds views from a layout XML: the tag names the class, the id, text, visibility and height are read.
     public class LayoutInflater : Java.Lang.Object
     {
-        const string Ns = "{http://schemas.android.com/apk/res/android}";
+        static readonly XNamespace Ns = Resources.Android;
         static Dictionary<string, Type> viewTypes;
         readonly Context context;
 
@@ -181,7 +181,7 @@ namespace Android.Views
             var view = (View)Activator.CreateInstance(ViewType(e.Name.LocalName), context);
             var id = (string)e.Attribute(Ns + "id");
             if (id != null)
-                view.Id = Resources.IdOf("id", id.Substring(id.IndexOf('/') + 1));
+                view.Id = Resources.IdOf(id);
             var text = (string)e.Attribute(Ns + "text");
             if (text != null && view is Android.Widget.TextView tv)
                 tv.Text = Resources.Text(text);
@@ -235,16 +235,15 @@ namespace Android.Views
 
     public class MenuInflater : Java.Lang.Object
     {
-        const string Ns = "{http://schemas.android.com/apk/res/android}";
+        static readonly XNamespace Ns = Resources.Android;
 
         public void Inflate(int menuRes, IMenu menu)
         {
             foreach (var item in Resources.Xml(menuRes).Elements("item"))
             {
-                var id = (string)item.Attribute(Ns + "id");
                 ((Menu)menu).Items.Add(new MenuItem
                 {
-                    ItemId = Resources.IdOf("id", id.Substring(id.IndexOf('/') + 1)),
+                    ItemId = Resources.IdOf((string)item.Attribute(Ns + "id")),
                     Title = Resources.Text((string)item.Attribute(Ns + "title"))
                 });
             }

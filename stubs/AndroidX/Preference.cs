@@ -16,7 +16,7 @@ namespace AndroidX.Preference
 
     public static class PreferenceManager
     {
-        const string Ns = "{http://schemas.android.com/apk/res/android}";
+        static readonly System.Xml.Linq.XNamespace Ns = global::Android.Content.Res.Resources.Android;
 
         internal static SharedPreferences Default => new SharedPreferences(Device.Phone.Package + "_preferences");
 

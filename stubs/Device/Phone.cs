@@ -98,11 +98,11 @@ namespace Device
             Android.Content.Res.Resources.App = app;
             var folder = Path.GetDirectoryName(app.Location);
             var manifest = XElement.Load(Path.Combine(folder, "Properties", "AndroidManifest.xml"));
-            XNamespace android = "http://schemas.android.com/apk/res/android";
+            var android = Android.Content.Res.Resources.Android;
             Package = (string)manifest.Attribute("package");
             permissions = manifest.Elements("uses-permission").Select(e => (string)e.Attribute(android + "name")).ToHashSet();
             authorities = manifest.Descendants("provider").ToDictionary(e => (string)e.Attribute(android + "authorities"), e => e.Elements("meta-data")
-                .SelectMany(m => Android.Content.Res.Resources.Xml(Android.Content.Res.Resources.IdOf("xml", ((string)m.Attribute(android + "resource")).Substring(5))).Elements("external-files-path"))
+                .SelectMany(m => Android.Content.Res.Resources.Xml(Android.Content.Res.Resources.IdOf((string)m.Attribute(android + "resource"))).Elements("external-files-path"))
                 .Select(p => ((string)p.Attribute("name"), Path.Combine(DataDir, "external", (string)p.Attribute("path")))).ToList());
             foreach (var file in ((string)System.AppContext.GetData("TRUSTED_PLATFORM_ASSEMBLIES")).Split(Path.PathSeparator).Where(f => Path.GetDirectoryName(f) == folder))
                 Assembly.Load(AssemblyName.GetAssemblyName(file)).GetType("Java.Interop.__TypeRegistrations")?.GetMethod("RegisterPackages").Invoke(null, null);

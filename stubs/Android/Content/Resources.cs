@@ -61,6 +61,16 @@ namespace Android.Content.Res
             throw new NotFoundException("No " + type + " named " + name);
         }
 
+        // The namespace of the android: attributes of layouts, menus, preference XML and the manifest.
+        internal static readonly XNamespace Android = "http://schemas.android.com/apk/res/android";
+
+        // The id a reference such as "@+id/name" or "@xml/name" names.
+        internal static int IdOf(string reference)
+        {
+            int slash = reference.IndexOf('/');
+            return IdOf(reference.Substring(1, slash - 1).TrimStart('+'), reference.Substring(slash + 1));
+        }
+
         // The file of a resource: Resources/<type>/<name>.<any extension>.
         internal static string PathOf(int id)
         {
