@@ -26,6 +26,8 @@ public class BindingAndHelpersTests
         Assert.Null(ObjectExtensions.ToNetObject<string>(null));
         var error = Assert.Throws<InvalidOperationException>(() => new Java.Lang.Object().ToNetObject<string>());
         Assert.StartsWith("Unable to convert to .NET object.", error.Message);
+        Assert.Equal("diary", "diary".ToJavaObject().Cast<string>());
+        Assert.Null(new Java.Lang.Object().Cast<string>());
     }
 
     [Fact]

@@ -10,7 +10,7 @@ namespace Journal
     /// </summary>
     public class JavaHolder : Java.Lang.Object
     {
-        public readonly object Instance;
+        public object Instance { get; }
 
         public JavaHolder(object instance)
         {
