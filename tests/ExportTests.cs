@@ -20,7 +20,7 @@ public class ExportTests
         var photos = Directory.CreateTempSubdirectory("photos-").FullName;
         string[] add =
         [
-            "click addButton", "type title_of_entry Trip", "type entry_note Sunny day at the lake",
+            "click addButton", "type title_of_entry Trip/Lake", "type entry_note Sunny day at the lake",
             "click addbtn", "click galleryfab", "allow", "pick " + Photo(photos, "a.jpg", 120, 80, SKColors.SkyBlue),
             "click addbtn", "click galleryfab", "pick " + Photo(photos, "b.jpg", 90, 60, SKColors.Orange),
             "menu action_save", "click recyclerview 0", "click btn_export"
@@ -37,9 +37,9 @@ public class ExportTests
         Assert.Contains("permission request: android.permission.WRITE_EXTERNAL_STORAGE", screens[^3]);
         Assert.DoesNotContain("permission request", screens[^1]);
         var listDate = Regex.Match(screens[^5], "date TextView \"(.+?)\"").Groups[1].Value;
-        using var pdf = PdfDocument.Open(Path.Combine(data, "external", "Documents", "Trip.pdf"));
+        using var pdf = PdfDocument.Open(Path.Combine(data, "external", "Documents", "Trip_Lake.pdf"));
         var page = pdf.GetPage(1);
-        Assert.Contains("Trip", page.Text);
+        Assert.Contains("Trip/Lake", page.Text);
         Assert.Contains(listDate, page.Text);
         Assert.Contains("Sunny day at the lake", page.Text);
         Assert.Equal(3, page.GetImages().Count());

@@ -23,6 +23,13 @@ public class PhotoTests
 
     static string Red(string folder) => Photo(folder, "red.jpg", 400, 300, 200, new SKColor(228, 36, 36), new SKColor(20, 36, 116));
 
+    static string NotAPhoto(string folder)
+    {
+        var file = Path.Combine(folder, "notes.txt");
+        File.WriteAllText(file, "not a picture");
+        return file;
+    }
+
     static string Grey(string folder) => Photo(folder, "grey.png", 300, 500, 350, new SKColor(148, 140, 148), new SKColor(60, 60, 84));
 
     [Fact]
@@ -30,14 +37,16 @@ public class PhotoTests
     {
         var data = Device.NewDataFolder();
         var s = Device.Run(data, "click addButton", "click addbtn", "click galleryfab", "allow", "pick " + Red(data),
-            "click addbtn", "click galleryfab", "pick " + Grey(data), "type title_of_entry Trip", "type entry_note Sunny", "menu action_save");
+            "click addbtn", "click galleryfab", "pick " + Grey(data), "click addbtn", "click galleryfab", "pick " + NotAPhoto(data),
+            "type title_of_entry Trip", "type entry_note Sunny", "menu action_save");
 
         Assert.Contains("permission request: android.permission.READ_EXTERNAL_STORAGE", s[2]);
         Assert.Contains("add_recyclerview_image_holder ImageView 200x150", s[4]);
         Assert.DoesNotContain("permission request", s[6]);
         Assert.Contains("image request: image/*", s[6]);
         Assert.Contains("add_recyclerview_image_holder ImageView 120x200", s[7]);
-        Assert.Contains("picture ImageView 400x300\n      collection_icon ImageView\n", s[10]);
+        Assert.Contains("add_activity_recyclerview_gallery RecyclerView 2 rows", s[10]);
+        Assert.Contains("picture ImageView 400x300\n      collection_icon ImageView\n", s[13]);
         var saved = Directory.GetFiles(Path.Combine(data, ".local", "share"), "*.jpg");
         Assert.Equal(2, saved.Length);
         Assert.All(saved, f => Assert.Equal([0xFF, 0xD8], File.ReadAllBytes(f)[..2]));
@@ -68,9 +77,10 @@ public class PhotoTests
         Assert.Contains("add_activity_recyclerview_gallery RecyclerView 0 rows", s[4]);
     }
 
-    static string Viewer(Func<string, string> photo)
+    static string Viewer(Func<string, string> photo) => Viewer(Device.NewDataFolder(), photo);
+
+    static string Viewer(string data, Func<string, string> photo)
     {
-        var data = Device.NewDataFolder();
         var s = Device.Run(data, "click addButton", "click addbtn", "click galleryfab", "allow", "pick " + photo(data),
             "type title_of_entry Trip", "type entry_note Sunny", "menu action_save", "click recyclerview 0", "click btn_detailpicturesrc 0");
         Assert.Contains("img_gallery ImageView", s[8]);
@@ -97,5 +107,30 @@ public class PhotoTests
         Assert.Contains("ln LinearLayout background #FF908890", screen);
         Assert.Contains("toolbar Toolbar background #FF383850", screen);
         Assert.Contains("status bar: #FF383850", screen);
+    }
+
+    [Fact]
+    public void BrightPhotoTakesTheDominantColourForTheBars()
+    {
+        var light = new SKColor(252, 236, 148);
+        var screen = Viewer(data => Photo(data, "light.png", 200, 150, 0, light, light));
+
+        Assert.Contains("ln LinearLayout background #FFF8E890", screen);
+        Assert.Contains("toolbar Toolbar background #FFF8E890", screen);
+        Assert.Contains("status bar: #FFF8E890", screen);
+    }
+
+    [Fact]
+    public void PhotoWithoutSwatchesOrFileKeepsTheThemeColours()
+    {
+        var data = Device.NewDataFolder();
+        var white = Viewer(data, folder => Photo(folder, "white.png", 200, 150, 0, SKColors.White, SKColors.White));
+        foreach (var saved in Directory.GetFiles(Path.Combine(data, ".local", "share"), "*.jpg"))
+            File.Delete(saved);
+        var missing = Device.Run(data, "click recyclerview 0", "click btn_detailpicturesrc 0")[1];
+
+        Assert.Contains("toolbar Toolbar\n  image PhotoView 200x150\n", white);
+        Assert.StartsWith("PictureViewer", missing);
+        Assert.Contains("ln LinearLayout\n  toolbar Toolbar\n  image PhotoView\n", missing);
     }
 }

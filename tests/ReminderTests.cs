@@ -19,11 +19,11 @@ public class ReminderTests
     }
 
     [Fact]
-    public void StoppingTheListCancelsTheAlarm()
+    public void TheReminderStaysSetWhileTheListIsStopped()
     {
-        var screens = Device.Run(Device.NewDataFolder(), "click addButton", "back", "alarm");
+        var screens = Device.Run(Device.NewDataFolder(), "click addButton", "alarm");
 
-        Assert.StartsWith("MainActivity", screens[2]);
-        Assert.DoesNotContain("notification:", screens[2]);
+        Assert.StartsWith("AddActivity", screens[1]);
+        Assert.Contains(Reminder, screens[1]);
     }
 }

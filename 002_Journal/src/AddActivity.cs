@@ -204,8 +204,8 @@ namespace Journal
                         RequestPermissions(permissions, PERMISSION_CODE);
                         return;
                     }
-                    PickImage();
                 }
+                PickImage();
             };
 
         }
@@ -356,14 +356,14 @@ namespace Journal
                                 path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Guid.NewGuid() + ".jpg");
                                 try
                                 {
-                                    var stream = new FileStream(path, FileMode.Create);
+                                    using var stream = new FileStream(path, FileMode.Create);
                                     var a = _listofimages[i].bitmap;
                                     await a.CompressAsync(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
                                     stream.Close();
                                 }
                                 catch (Exception)
                                 {
-                                    Toast.MakeText(this, "Error creating file", ToastLength.Short).Show();
+                                    RunOnUiThread(() => Toast.MakeText(this, "Error creating file", ToastLength.Short).Show());
                                     path = "didnt wa";
                                     // Rethrowing aborts the whole save. The outer catch shows the
                                     // exception text.
@@ -484,14 +484,14 @@ namespace Journal
                                 path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Guid.NewGuid() + ".jpg");
                                 try
                                 {
-                                    FileStream stream = new FileStream(path, FileMode.Create);
+                                    using FileStream stream = new FileStream(path, FileMode.Create);
                                     var bitmap = _listofimages[i].bitmap;
                                     await bitmap.CompressAsync(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
                                     stream.Close();
                                 }
                                 catch (Exception)
                                 {
-                                    Toast.MakeText(this, "Error creating file", ToastLength.Short).Show();
+                                    RunOnUiThread(() => Toast.MakeText(this, "Error creating file", ToastLength.Short).Show());
                                     path = "didnt wa";
                                     throw;
                                 }
@@ -640,7 +640,7 @@ namespace Journal
 
                     try
                     {
-                        var imageStream = ContentResolver.OpenInputStream(imageUri);
+                        using var imageStream = ContentResolver.OpenInputStream(imageUri);
                         var bitmap = await BitmapFactory.DecodeStreamAsync(imageStream);
                         noteimage.bitmap = bitmap;
                     }
@@ -650,8 +650,12 @@ namespace Journal
 
                     }
                 }
-                _listofimages.Add(noteimage);
-                _adapter.NotifyDataSetChanged();
+                // A picture that could not be opened or decoded is not added.
+                if (noteimage.bitmap != null)
+                {
+                    _listofimages.Add(noteimage);
+                    _adapter.NotifyDataSetChanged();
+                }
             }
             else if (requestCode == IMAGE_CAPTURE && (int)resultCode == -1)
             {

@@ -276,8 +276,8 @@ namespace Journal
         }
         /// <summary>
         /// Checks the permission again because it is also called from the permission callback. The
-        /// PDF goes in the app's own Documents folder and is named after the title, so an entry
-        /// with the same title overwrites an earlier file.
+        /// PDF goes in the app's own Documents folder and is named after the title, with each '/'
+        /// made '_', so an entry with the same title overwrites an earlier file.
         /// </summary>
         private void ExportPDF()
         {
@@ -291,7 +291,7 @@ namespace Journal
                 {
                     List<Models.Entry> results = EntryRecyclerviewAdapter.GetEntries();
                     Models.Entry entry = results[_id];
-                    string dest = GetExternalFilesDir(Android.OS.Environment.DirectoryDocuments).AbsoluteFile + "/" + entry.Title+".pdf";
+                    string dest = GetExternalFilesDir(Android.OS.Environment.DirectoryDocuments).AbsoluteFile + "/" + entry.Title.Replace('/', '_')+".pdf";
                     PdfWriter writer = new PdfWriter(dest);
                     PdfDocument pdf= new PdfDocument(writer);
                     Document document = new Document(pdf, PageSize.A4);

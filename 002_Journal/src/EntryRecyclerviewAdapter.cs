@@ -170,6 +170,12 @@ namespace Journal
             /// </summary>
             private int clicked_position;
 
+            /// <summary>
+            /// The entry last bound to this holder, so a late emoji decode for an earlier entry is
+            /// dropped.
+            /// </summary>
+            private Entry bound_entry;
+
             private Typeface comic;
 
             private Typeface ebrima;
@@ -264,11 +270,13 @@ namespace Journal
 
             /// <summary>
             /// This is async void, so the emoji decode finishes after Bind returns. A recycled
-            /// holder can receive a late bitmap from an earlier entry.
+            /// holder sets the bitmap and photo only if it still shows the entry they are for.
             /// </summary>
             public async void Bind(Entry entry,int position)
             {
                 clicked_position = position;
+
+                bound_entry = entry;
 
                 // The indicator is only ever made visible, never hidden again. Recycled holders
                 // keep it when rebound to an entry with fewer photos; only the view type keeps
@@ -283,6 +291,10 @@ namespace Journal
                 note.Text = entry.Note;
 
                 Bitmap bmap = await BitmapConverter.ConvertToBitmapAsync(entry.Emoji);
+                if (bound_entry != entry)
+                {
+                    return;
+                }
                 emoji_icon.SetImageBitmap(bmap);
 
                 // Only the first photo is shown, and Glide loads it from the stored path.

@@ -55,5 +55,11 @@ namespace Journal
             return imagelayout;
         }
 
+        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object o)
+        {
+            // A page that leaves the offscreen window is removed from the container.
+            container.RemoveView((View)o);
+        }
+
     }
 }

@@ -108,7 +108,7 @@ namespace Journal
             {
                 AWindow window = a.Window;
 
-                Drawable background = ContextCompat.GetDrawable(a, 2131230982);
+                Drawable background = ContextCompat.GetDrawable(a, Resource.Drawable.loginback);
 
                 window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);   
 
@@ -116,7 +116,7 @@ namespace Journal
 
                 window.SetNavigationBarColor(Color.Transparent);
 
-                window.SetBackgroundDrawableResource(2131230982);
+                window.SetBackgroundDrawableResource(Resource.Drawable.loginback);
 
             }
 

@@ -291,7 +291,7 @@ namespace Journal
             {
                 AWindow window = a.Window;
 
-                Drawable background = ContextCompat.GetDrawable(a, 2131230960);
+                Drawable background = ContextCompat.GetDrawable(a, Resource.Drawable.gradienttoolbar);
 
                 window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);   
 
@@ -299,7 +299,7 @@ namespace Journal
 
                 window.SetNavigationBarColor(Color.Transparent);
 
-                window.SetBackgroundDrawableResource(2131230960);
+                window.SetBackgroundDrawableResource(Resource.Drawable.gradienttoolbar);
 
             }
         }
@@ -366,9 +366,13 @@ namespace Journal
             
         }
 
-        protected override void OnStop()
+        /// <summary>
+        /// The reminder alarm stays set while the app is in the background, and is cancelled when
+        /// the list is destroyed.
+        /// </summary>
+        protected override void OnDestroy()
         {
-            base.OnStop();
+            base.OnDestroy();
 
             // Null when OnCreate returned early for the login redirect.
             if (alarmManager != null)

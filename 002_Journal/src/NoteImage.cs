@@ -36,15 +36,24 @@ namespace Journal
         {
 
             var noteimage = listofnoteimages[position];
-            ((ImageGalleryViewHolder)holder).delete.Click += (s, e) => {
+            // A rebound holder drops the handler of its earlier photo, and the photo's place is
+            // looked up at the tap, as earlier removals move it.
+            ((ImageGalleryViewHolder)holder).delete.Click -= ((ImageGalleryViewHolder)holder).deleteclick;
+            System.EventHandler deleteclick = (s, e) => {
+                int index = listofnoteimages.IndexOf(noteimage);
                 listofnoteimages.Remove(noteimage);
-                NotifyItemRemoved(position);
+                NotifyItemRemoved(index);
             };
+            ((ImageGalleryViewHolder)holder).deleteclick = deleteclick;
+            ((ImageGalleryViewHolder)holder).delete.Click += deleteclick;
             var image = ((ImageGalleryViewHolder)holder).imageView;
             // Only a thumbnail scaled down to 200 is displayed. The full bitmap stays in the
-            // NoteImage for saving.
+            // NoteImage for saving. A holder rebound meanwhile keeps its newer photo.
             var bitmap = await BitmapConverter.ScaleDownBitmap(noteimage.bitmap, 200, false);
-            image.SetImageBitmap(bitmap);
+            if (((ImageGalleryViewHolder)holder).deleteclick == deleteclick)
+            {
+                image.SetImageBitmap(bitmap);
+            }
         }
 
       
@@ -54,6 +63,7 @@ namespace Journal
     {
         public ImageView imageView { get; set; }
         public FloatingActionButton delete { get; set; }
+        public System.EventHandler deleteclick { get; set; }
         public ImageGalleryViewHolder(Android.Views.View itemview) : base(itemview)
         {
             imageView = itemview.FindViewById<ImageView>(Resource.Id.add_recyclerview_image_holder);

@@ -17,13 +17,13 @@ namespace Journal
     [Activity(Label = "PictureViewer", Theme = "@style/AppTheme.NoActionBar")]
     public class PictureViewer : AppCompatActivity
     {
-        public static PhotoView img;
+        public PhotoView img;
         public static string selectedPicture;
         public static float scalefactor = 2f;
         public static List<string> pictures = new List<string>();
-        public static AndroidX.AppCompat.Widget.Toolbar toolbar;
-        public static Android.Views.Window window;
-        public static Android.Widget.LinearLayout ln;
+        public AndroidX.AppCompat.Widget.Toolbar toolbar;
+        public Android.Views.Window window;
+        public Android.Widget.LinearLayout ln;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -40,32 +40,37 @@ namespace Journal
             // selectedPicture must be set as a file path before this activity starts; it is read
             // once here.
             Bitmap bitmap = BitmapFactory.DecodeFile(selectedPicture);
-            Palette palette = Palette.From(bitmap!).Generate();
-            Palette.Swatch swatch = palette.VibrantSwatch;
-            Palette.Swatch swatch2 = palette.DarkVibrantSwatch;
-
-
-            // Status bar and toolbar fall back to the dark muted colour when the photo has no dark
-            // vibrant colour.
-            if (swatch2 == null)
+            // A picture that cannot be decoded, or whose colours the palette leaves all out (near
+            // black, near white, skin tones), has no swatch, so the theme's colours stay.
+            Palette palette = bitmap == null ? null : Palette.From(bitmap).Generate();
+            if (palette?.DominantSwatch != null)
             {
-                swatch2 = palette.DarkMutedSwatch;
+                Palette.Swatch swatch = palette.VibrantSwatch;
+                Palette.Swatch swatch2 = palette.DarkVibrantSwatch;
+
+
+                // Status bar and toolbar fall back to the dark muted colour, then the dominant one,
+                // when the photo has no dark vibrant colour.
+                if (swatch2 == null)
+                {
+                    swatch2 = palette.DarkMutedSwatch ?? palette.DominantSwatch;
+                    Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
+                    toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
+                }
+
+                // Background falls back to the dominant colour when there is no vibrant colour.
+                if (swatch == null)
+                {
+                    swatch = palette.DominantSwatch;
+                    ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
+                }
+
+                // Applied again after the fallbacks so the chosen swatches are set whether or not a
+                // fallback ran.
                 Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
                 toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
-            }
-
-            // Background falls back to the dominant colour when there is no vibrant colour.
-            if (swatch == null)
-            {
-                swatch = palette.DominantSwatch;
                 ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
             }
-
-            // Applied again after the fallbacks so the chosen swatches are set whether or not a
-            // fallback ran.
-            Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
-            toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
-            ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
             img!.SetImageURI(Uri.Parse(selectedPicture));
             // Glide loads the same path into the view, replacing the image set from the URI just
             // above.

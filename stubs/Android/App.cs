@@ -58,6 +58,10 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnDestroy()
+        {
+        }
+
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
         }
@@ -75,6 +79,7 @@ namespace Android.App
         internal void Resume() => OnResume();
         internal void Restart() => OnRestart();
         internal void Stop() => OnStop();
+        internal void Destroy() => OnDestroy();
         internal void Result(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public void SetContentView(int layoutResID) => Content = LayoutInflater.From(this).Inflate(layoutResID, null, false);
@@ -86,6 +91,8 @@ namespace Android.App
             Finishing = true;
             Device.Phone.Finish(this);
         }
+
+        public void RunOnUiThread(Action action) => Device.Phone.Post(action);
 
         public void StartActivityForResult(Intent intent, int requestCode) => Device.Phone.StartActivity(intent, this, requestCode);
 

@@ -117,6 +117,12 @@ namespace Android.Views
             children.Insert(index, child);
         }
 
+        public void RemoveView(View view)
+        {
+            if (children.Remove(view))
+                view.Parent = null;
+        }
+
         internal void RemoveAllViews()
         {
             foreach (var c in children)

@@ -10,5 +10,11 @@ namespace AndroidX.ViewPager.Widget
         public abstract bool IsViewFromObject(View view, Java.Lang.Object @object);
 
         public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
+
+        // As on Android, an adapter that does not override it cannot let a page go.
+        public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
+        {
+            throw new System.NotSupportedException("Required method destroyItem was not overridden");
+        }
     }
 }

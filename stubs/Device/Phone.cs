@@ -190,6 +190,7 @@ namespace Device
             {
                 foreach (var old in Stack.Where(a => a.Resumed).ToList())
                     Stop(old);
+                Stack.ForEach(old => old.Destroy());
                 Stack.Clear();
             }
             var below = Stack.LastOrDefault();
@@ -214,7 +215,7 @@ namespace Device
             activity.Stop();
         }
 
-        // Removes the activity; the one that comes back on top is restarted and resumed.
+        // Removes and destroys the activity; the one that comes back on top is restarted and resumed.
         internal static void Finish(Activity activity) => Post(() =>
         {
             int index = Stack.IndexOf(activity);
@@ -234,6 +235,7 @@ namespace Device
             }
             if (activity.Resumed)
                 Stop(activity);
+            activity.Destroy();
         });
 
         // Asks the user, unless every permission is granted already; a permission the manifest lacks is denied at once.
