@@ -36,21 +36,22 @@ namespace Journal
         {
 
             var noteimage = listofnoteimages[position];
+            var galleryholder = (ImageGalleryViewHolder)holder;
             // A rebound holder drops the handler of its earlier photo, and the photo's place is
             // looked up at the tap, as earlier removals move it.
-            ((ImageGalleryViewHolder)holder).delete.Click -= ((ImageGalleryViewHolder)holder).deleteclick;
+            galleryholder.delete.Click -= galleryholder.deleteclick;
             System.EventHandler deleteclick = (s, e) => {
                 int index = listofnoteimages.IndexOf(noteimage);
                 listofnoteimages.Remove(noteimage);
                 NotifyItemRemoved(index);
             };
-            ((ImageGalleryViewHolder)holder).deleteclick = deleteclick;
-            ((ImageGalleryViewHolder)holder).delete.Click += deleteclick;
-            var image = ((ImageGalleryViewHolder)holder).imageView;
+            galleryholder.deleteclick = deleteclick;
+            galleryholder.delete.Click += deleteclick;
+            var image = galleryholder.imageView;
             // Only a thumbnail scaled down to 200 is displayed. The full bitmap stays in the
             // NoteImage for saving. A holder rebound meanwhile keeps its newer photo.
             var bitmap = await BitmapConverter.ScaleDownBitmap(noteimage.bitmap, 200, false);
-            if (((ImageGalleryViewHolder)holder).deleteclick == deleteclick)
+            if (galleryholder.deleteclick == deleteclick)
             {
                 image.SetImageBitmap(bitmap);
             }
