@@ -1,5 +1,5 @@
 // Stand-in for the bound Java classes of the PasscodeView library (com.hanks.passcodeview): plain
-// views, compiled into the binding assembly 001_JavaInterop, where its type registrations look.
+// views, compiled into the binding assembly JavaInterop, where its type registrations look.
 using Android.Content;
 using Android.Views;
 using Android.Widget;
