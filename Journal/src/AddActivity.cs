@@ -40,7 +40,7 @@ namespace Journal
         /// Save takes the edit path only while this is 1. The edit path sets it back to 0 when it
         /// finishes.
         /// </summary>
-        public static int editCLicked = 0;
+        public static int editClicked = 0;
         private FileStream _fs;
         public int moodselectionindex;
         public static Task saveTask, updateTask;
@@ -258,7 +258,7 @@ namespace Journal
             if (item.ItemId == Resource.Id.action_save)
             {
                 //Edit entry 
-                if (b != null && intentData.HasExtra(EDIT_ENTRY) && editCLicked == 1)
+                if (b != null && intentData.HasExtra(EDIT_ENTRY) && editClicked == 1)
                 {
                     int pos = b.GetInt(EDIT_ENTRY);
                     var entries = EntryRecyclerviewAdapter.GetEntries();
@@ -392,7 +392,7 @@ namespace Journal
                         string err = ex.ToString();
                         Toast.MakeText(this, err, ToastLength.Long).Show();
                     }
-                    editCLicked = 0;
+                    editClicked = 0;
                 }
                 //add new entry
                 else

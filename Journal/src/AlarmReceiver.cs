@@ -15,12 +15,12 @@ namespace Journal
         public override void OnReceive(Context context, Intent intent)
         {
             notificationManager = (NotificationManager)context.GetSystemService(Context.NotificationService);
-            Intent mainActivityIntent = new Intent(context, typeof(AddActivity));
+            Intent addActivityIntent = new Intent(context, typeof(AddActivity));
             // A receiver context has no task, so NewTask is required. ClearTask starts that task
             // fresh.
-            mainActivityIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
+            addActivityIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
             // Request code 0 with UpdateCurrent reuses the same PendingIntent on every reminder.
-            PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, mainActivityIntent, PendingIntentFlags.UpdateCurrent);
+            PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, addActivityIntent, PendingIntentFlags.UpdateCurrent);
             NotificationCompat.Builder mBuilder = new NotificationCompat.Builder(context, MainActivity.Channel_ID);
             mBuilder.SetSmallIcon(Resource.Drawable.icon_1);
             mBuilder.SetContentTitle("Daily reminder");

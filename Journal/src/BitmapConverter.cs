@@ -99,7 +99,7 @@ namespace Journal
         /// Decodes a reduced copy, first reading only the size and then decoding with a
         /// power-of-two sample size, so a large photo never has to be decoded at full size.
         /// </summary>
-        public static async Task<Bitmap> ReSizeBitmap(byte[] bitmap, int width, int height)
+        public static async Task<Bitmap> ResizeBitmap(byte[] bitmap, int width, int height)
         {
             return await Task.Run(async() =>
             {
@@ -123,14 +123,14 @@ namespace Journal
         {
            return await Task.Run(() =>
             {
-                int Height = options.OutHeight;
-                int Width = options.OutWidth;
+                int height = options.OutHeight;
+                int width = options.OutWidth;
                 int sampleSize=1;
                 // An image already at or below the requested size is decoded at sample size 1.
-                if (Height > reqHeight || Width > reqWidth)
+                if (height > reqHeight || width > reqWidth)
                 {
-                    int half_height = Height / 2;
-                    int half_width = Width / 2;
+                    int half_height = height / 2;
+                    int half_width = width / 2;
                     while ((half_height / sampleSize) >= reqHeight && (half_width / sampleSize) >= reqWidth)
                     {
                         sampleSize *= 2;

@@ -42,7 +42,7 @@ namespace Journal
         public static TextView _date, _note, _title;
         private ImageButton _delete, _edit, _export;
         private ImageView _emoji;
-        private int _id;
+        private int _position;
 
         public static GalleryRCAdapter _rCAdapter;
         private RecyclerView _galleryrc;
@@ -90,12 +90,12 @@ namespace Journal
             _galleryrc.SetLayoutManager(new LinearLayoutManager(this, LinearLayoutManager.Horizontal, false));
 
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
-            var temp = prefs.GetString("fontstyle", "");
+            var fontStyle = prefs.GetString("fontstyle", "");
             // The font size is saved as a string; int.Parse throws if the stored value is not a
             // number.
-            string s2 = prefs.GetString("fontsizes","12");
+            string fontSize = prefs.GetString("fontsizes","12");
 
-            var size = int.Parse(s2);
+            var size = int.Parse(fontSize);
             // Only 11, 16, 18 and 22 are used as given; any other value, including the default
             // "12", shows as 16.
             if (size == 11)
@@ -125,22 +125,22 @@ namespace Journal
                 _date.TextSize = 16;
             }
             // Unknown or empty font names fall back to Ebrima, the same as choosing Ebrima.
-            if (temp=="Ebrima")
+            if (fontStyle=="Ebrima")
             {
                 _note.SetTypeface(ebrima, TypefaceStyle.Normal);
                 _title.SetTypeface(ebrima, TypefaceStyle.Normal);
                 _date.SetTypeface(ebrima, TypefaceStyle.Normal);
-            }else if (temp =="Comic")
+            }else if (fontStyle =="Comic")
             {
                 _note.SetTypeface(comic, TypefaceStyle.Normal);
                 _title.SetTypeface(comic, TypefaceStyle.Normal);
                 _date.SetTypeface(comic, TypefaceStyle.Normal);
-            }else if (temp == "Gabriola")
+            }else if (fontStyle == "Gabriola")
             {
                 _note.SetTypeface(gabriola, TypefaceStyle.Normal);
                 _title.SetTypeface(gabriola, TypefaceStyle.Normal);
                 _date.SetTypeface(gabriola, TypefaceStyle.Normal);
-            }else if (temp == "Lucida hand writing")
+            }else if (fontStyle == "Lucida hand writing")
             {
                 _note.SetTypeface(lucida, TypefaceStyle.Normal);
                 _title.SetTypeface(lucida, TypefaceStyle.Normal);
@@ -169,7 +169,7 @@ namespace Journal
                 // "Position" is the entry's index in the list returned by
                 // EntryRecyclerviewAdapter.GetEntries, not a database key; the export and delete
                 // code both index that list with it.
-                _id = intent.GetIntExtra("Position", 0);
+                _position = intent.GetIntExtra("Position", 0);
             }
             _rCAdapter.ItemClick += (s, e) =>
             {
@@ -200,8 +200,8 @@ namespace Journal
                 builder.SetMessage("Are you sure you want to delete ?");
                 // Both listeners get the list index, so deleting depends on the list order staying
                 // the same while this screen is open.
-                builder.SetPositiveButton("Yes", new OKDialogClickListerner(this, _id));
-                builder.SetNegativeButton("No", new NODialogClickListerner(this, _id));
+                builder.SetPositiveButton("Yes", new OkDialogClickListener(this, _position));
+                builder.SetNegativeButton("No", new NoDialogClickListener(this, _position));
                 AndroidX.AppCompat.App.AlertDialog dialog = builder.Create();
                 dialog.Show();
             };
@@ -209,9 +209,9 @@ namespace Journal
             {
                 // Sets a static flag that AddActivity reads to open in edit mode; it must be set
                 // before the activity starts.
-                AddActivity.editCLicked = 1;
+                AddActivity.editClicked = 1;
                 Intent editentry = new Intent(this,typeof(AddActivity));
-                editentry.PutExtra(AddActivity.EDIT_ENTRY, _id);
+                editentry.PutExtra(AddActivity.EDIT_ENTRY, _position);
                 StartActivity(editentry);
                 Toast.MakeText(this, "edit", ToastLength.Short).Show();
                 // Closes this screen so that, after editing, the user does not come back to the
@@ -290,7 +290,7 @@ namespace Journal
                 }else
                 {
                     List<Models.Entry> results = EntryRecyclerviewAdapter.GetEntries();
-                    Models.Entry entry = results[_id];
+                    Models.Entry entry = results[_position];
                     string dest = GetExternalFilesDir(Android.OS.Environment.DirectoryDocuments).AbsoluteFile + "/" + entry.Title.Replace('/', '_')+".pdf";
                     PdfWriter writer = new PdfWriter(dest);
                     PdfDocument pdf= new PdfDocument(writer);
@@ -305,9 +305,9 @@ namespace Journal
                     table.SetWidth(500);
                     table.SetStrokeWidth(0.0f);
                     // The emoji is cut down to 40x40 before being placed in the header cell.
-                    Bitmap myBitmap= Bitmap.CreateScaledBitmap(BitmapFactory.DecodeByteArray(entry.Emoji, 0, entry.Emoji.Length),40,40,false);
-                    ImageData cellEimg = ImageDataFactory.Create(BitmapConverter.ConvertToByteArray(myBitmap));
-                    table.AddCell(new Cell().Add(new iText.Layout.Element.Image(cellEimg)));
+                    Bitmap emojiBitmap= Bitmap.CreateScaledBitmap(BitmapFactory.DecodeByteArray(entry.Emoji, 0, entry.Emoji.Length),40,40,false);
+                    ImageData emojiImage = ImageDataFactory.Create(BitmapConverter.ConvertToByteArray(emojiBitmap));
+                    table.AddCell(new Cell().Add(new iText.Layout.Element.Image(emojiImage)));
                     
                     table.AddCell(new Paragraph(title).SetWidth(500));
                     table.SetBackgroundColor(ColorConstants.DARK_GRAY);
@@ -321,11 +321,11 @@ namespace Journal
                     document.Add(new Paragraph());
                     document.Add(new Paragraph(entry.Note));
 
-                    foreach (string temp in _pictures)
+                    foreach (string picture in _pictures)
                     {
                         // Each picture string is read as a file path or URL by iText and added at
                         // its natural size, one after another.
-                        ImageData data = ImageDataFactory.Create(temp);
+                        ImageData data = ImageDataFactory.Create(picture);
                         document.Add(new iText.Layout.Element.Image(data));
                     }
                     // Close writes out the PDF and releases the file; if it is left out, the file
@@ -348,15 +348,15 @@ namespace Journal
     /// Deletes the entry after the user confirms, then removes it from the list and closes the
     /// details screen.
     /// </summary>
-    class OKDialogClickListerner : Java.Lang.Object, IDialogInterfaceOnClickListener
+    class OkDialogClickListener : Java.Lang.Object, IDialogInterfaceOnClickListener
     {
         Context ctx;
         int pos;
         private List<Models.Entry> entries = EntryRecyclerviewAdapter.GetEntries();
-        public OKDialogClickListerner(Context ctx, int id)
+        public OkDialogClickListener(Context ctx, int pos)
         {
             this.ctx = ctx;
-            this.pos = id;
+            this.pos = pos;
         }
         public void OnClick(IDialogInterface dialog, int which)
         {
@@ -378,16 +378,16 @@ namespace Journal
 
         }
     }
-    class NODialogClickListerner : Java.Lang.Object, IDialogInterfaceOnClickListener
+    class NoDialogClickListener : Java.Lang.Object, IDialogInterfaceOnClickListener
 
     {
         Context ctx;
-        int _id;
+        int pos;
         private List<Models.Entry> entries = EntryRecyclerviewAdapter.GetEntries();
-        public NODialogClickListerner(Context ctx, int id)
+        public NoDialogClickListener(Context ctx, int pos)
         {
             this.ctx = ctx;
-            _id = id;
+            this.pos = pos;
         }
 
         public void OnClick(IDialogInterface dialog, int which)

@@ -16,12 +16,12 @@ namespace Journal
     {
         private EntryRecyclerviewAdapter adapter;
 
-        private JavaList<Entry> filteredentries;
+        private JavaList<Entry> entries;
 
         public FilterHelper(EntryRecyclerviewAdapter adapter,JavaList<Entry> entries)
         {
             this.adapter = adapter;
-            filteredentries = entries;
+            this.entries = entries;
         }
         protected override FilterResults PerformFiltering(ICharSequence constraint)
         {
@@ -33,25 +33,25 @@ namespace Journal
                 // Both sides are upper-cased, so "trip" matches "Road TRIP". A null Title would
                 // throw here.
                 string searchText = constraint.ToString().ToUpper();
-                JavaList<Entry> EntryList = new JavaList<Entry>();
-                for (int i = 0; i < filteredentries.Count; i++)
+                JavaList<Entry> matches = new JavaList<Entry>();
+                for (int i = 0; i < entries.Count; i++)
                 {
-                    var data = filteredentries[i].Title;
-                    if (data.ToUpper().Contains(searchText))
+                    var title = entries[i].Title;
+                    if (title.ToUpper().Contains(searchText))
                     {
-                        EntryList.Add(filteredentries[i]);
+                        matches.Add(entries[i]);
 
                     }
 
                 }
 
-                returnObj.Count = EntryList.Size();
-                returnObj.Values = EntryList;
+                returnObj.Count = matches.Size();
+                returnObj.Values = matches;
             }
             else
             {
-                returnObj.Count = filteredentries.Size();
-                returnObj.Values = filteredentries;
+                returnObj.Count = entries.Size();
+                returnObj.Values = entries;
             }
 
             return returnObj;

@@ -11,25 +11,25 @@ using System.Collections.Generic;
 namespace Journal
 {
     /// <summary>
-    /// Pages the photos of an entry; each string in bitmaps is parsed as a Uri.
+    /// Pages the photos of an entry; each string in pictures is parsed as a Uri.
     /// </summary>
     public class ImageViewPagerAdapter : PagerAdapter
     {
         Context context;
-        public List<string> bitmaps;
+        public List<string> pictures;
         View imagelayout;
         LayoutInflater layoutInflater;
         public static ImageView imageview;
 
-        public ImageViewPagerAdapter(Context context, List<string> bitmaps)
+        public ImageViewPagerAdapter(Context context, List<string> pictures)
         {
 
             this.context = context;
-            this.bitmaps = bitmaps;
+            this.pictures = pictures;
             layoutInflater = LayoutInflater.From(context);
         }
 
-        public override int Count => bitmaps.Count;
+        public override int Count => pictures.Count;
 
         public override bool IsViewFromObject(View view, Java.Lang.Object o)
         {
@@ -45,7 +45,7 @@ namespace Journal
             ImageView imageView = imagelayout.FindViewById<ImageView>(Resource.Id.details_image);
 
 
-            imageView.SetImageURI(Android.Net.Uri.Parse(bitmaps[position]));
+            imageView.SetImageURI(Android.Net.Uri.Parse(pictures[position]));
 
             // Inserting at index 0 puts each new page below those already in the container.
             container.AddView(imagelayout, 0);

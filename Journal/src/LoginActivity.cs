@@ -47,11 +47,11 @@ namespace Journal
 
             scan = FindViewById<ImageButton>(Resource.Id.finger_scan);
 
-            var stored_pass = PreferenceManager.GetDefaultSharedPreferences(this);
+            var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
 
             // With no stored passcode this is empty. The TextChanged check below then matches only
             // when the field becomes empty.
-            var password = stored_pass.GetString("passcode", "");
+            var password = prefs.GetString("passcode", "");
 
             CrossFingerprint.SetCurrentActivityResolver(() => CrossCurrentActivity.Current.Activity);
 

@@ -138,12 +138,12 @@ namespace Journal
 
                 var query = searchview.Text.ToString();
 
-                var stringList = listitems.FindAll(
-                delegate (Entry items)
+                var matches = listitems.FindAll(
+                delegate (Entry item)
                 {
                     // Case-insensitive match on title; for example, the query "sea" matches
                     // "Seaside".
-                    return items.Title.Contains(query, StringComparison.OrdinalIgnoreCase);
+                    return item.Title.Contains(query, StringComparison.OrdinalIgnoreCase);
                 }
                 );
 
@@ -155,7 +155,7 @@ namespace Journal
 
                     
                 }
-                else if (stringList.Count == 0)
+                else if (matches.Count == 0)
                 {
                     Snackbar.Make(searchview, "No entry found with the given title", Snackbar.LengthLong).Show();
 
@@ -165,7 +165,7 @@ namespace Journal
                 }
                 else
                 {
-                    entryadapter.SetEntries(stringList);
+                    entryadapter.SetEntries(matches);
 
                     entryadapter.NotifyDataSetChanged();
 
@@ -251,14 +251,14 @@ namespace Journal
         {
             if ((int)Build.VERSION.SdkInt >= 26)
             {
-                NotificationChannel NotificationChannel = new NotificationChannel(Channel_ID, "daily entry reminder",
+                NotificationChannel channel = new NotificationChannel(Channel_ID, "daily entry reminder",
                 NotificationImportance.High);
-                NotificationChannel.EnableVibration(true);
-                NotificationChannel.EnableLights(true);
-                NotificationChannel.LightColor = (int)Color.Green;
-                NotificationChannel.Description = "daily reminder to write diary entry";
-                NotificationChannel.LockscreenVisibility = NotificationVisibility.Public;
-                mNotificationManager.CreateNotificationChannel(NotificationChannel);
+                channel.EnableVibration(true);
+                channel.EnableLights(true);
+                channel.LightColor = (int)Color.Green;
+                channel.Description = "daily reminder to write diary entry";
+                channel.LockscreenVisibility = NotificationVisibility.Public;
+                mNotificationManager.CreateNotificationChannel(channel);
 
             }
 
@@ -268,11 +268,11 @@ namespace Journal
         {
             //Create the intent
 
-            Intent myIntent = new Intent(this, typeof(AlarmReceiver));
+            Intent alarmIntent = new Intent(this, typeof(AlarmReceiver));
 
             // Request code 100 with UpdateCurrent reuses the same PendingIntent, so repeated calls
             // replace the alarm instead of adding another.
-            pendingintent = PendingIntent.GetBroadcast(this, 100, myIntent, PendingIntentFlags.UpdateCurrent);
+            pendingintent = PendingIntent.GetBroadcast(this, 100, alarmIntent, PendingIntentFlags.UpdateCurrent);
 
             alarmManager = (AlarmManager)GetSystemService(Context.AlarmService);
 
@@ -391,7 +391,7 @@ namespace Journal
             if (menuItem.ItemId == Resource.Id.edit)
             {
 
-                AddActivity.editCLicked = 1;
+                AddActivity.editClicked = 1;
 
                 Intent intent = new Intent(this, typeof(AddActivity));
 
@@ -410,9 +410,9 @@ namespace Journal
 
                 builder.SetMessage("Are you sure you want to delete ?");
 
-                builder.SetPositiveButton("Yes", new OKDialogClickListerner(this, p));
+                builder.SetPositiveButton("Yes", new OkDialogClickListener(this, p));
 
-                builder.SetNegativeButton("No", new NODialogClickListerner(this, p));
+                builder.SetNegativeButton("No", new NoDialogClickListener(this, p));
 
                 AndroidX.AppCompat.App.AlertDialog alert = builder.Create();
 
@@ -420,13 +420,13 @@ namespace Journal
             }
         }
 
-        private class OKDialogClickListerner : Java.Lang.Object, IDialogInterfaceOnClickListener
+        private class OkDialogClickListener : Java.Lang.Object, IDialogInterfaceOnClickListener
         {
             private Context ctx;
 
             private int p;
 
-            public OKDialogClickListerner(Context ctx,int p)
+            public OkDialogClickListener(Context ctx,int p)
             {
                 this.ctx = ctx;
 
@@ -452,18 +452,18 @@ namespace Journal
 
             }
         }
-        private class NODialogClickListerner : Java.Lang.Object, IDialogInterfaceOnClickListener
+        private class NoDialogClickListener : Java.Lang.Object, IDialogInterfaceOnClickListener
         {
             private Context ctx;
 
             private List<Entry> entries = EntryRecyclerviewAdapter.GetEntries();
 
-            private int _id;
+            private int p;
 
-            public NODialogClickListerner(Context ctx, int id)
+            public NoDialogClickListener(Context ctx, int p)
             {
                 this.ctx = ctx;
-                _id = id;
+                this.p = p;
             }
 
             public void OnClick(IDialogInterface dialog, int which)

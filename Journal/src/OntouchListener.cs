@@ -99,11 +99,11 @@ namespace Journal
                 if (e.Action == MotionEventActions.Up)
                 {
                    
-                    SwipeHelper holder = new SwipeHelper();
+                    SwipeHelper swipeHelper = new SwipeHelper();
             
                     // Redraws with the dX captured when the swipe ended, not the current touch
                     // position.
-                    holder.OnChildDraw(c, recyclerView, viewHolder, dX, dY, actionState, isCurrentlyActive);
+                    swipeHelper.OnChildDraw(c, recyclerView, viewHolder, dX, dY, actionState, isCurrentlyActive);
                     // Replaces itself with a listener that does nothing, which ends the chain.
                     recyclerView.SetOnTouchListener(new RCOntouchfinal());
                     SetItemClickable(recyclerView, true);
@@ -116,11 +116,11 @@ namespace Journal
             /// Only rows currently attached to the RecyclerView are changed; rows bound later keep
             /// their own clickable state.
             /// </summary>
-            public static void SetItemClickable(RecyclerView recyclerView, bool v)
+            public static void SetItemClickable(RecyclerView recyclerView, bool clickable)
             {
                 for (int x = 0; x < recyclerView.ChildCount; x ++)
                 {
-                    recyclerView.GetChildAt(x).Clickable = v;
+                    recyclerView.GetChildAt(x).Clickable = clickable;
                 }
             }
         }
@@ -154,13 +154,13 @@ namespace Journal
             {
                 if (e.Action == MotionEventActions.Down)
                 {
-                    setUpTouchUpListener(c, recyclerView, viewHolder, dX, dY, actionState, isCurrentlyActive);
+                    SetUpTouchUpListener(c, recyclerView, viewHolder, dX, dY, actionState, isCurrentlyActive);
 
                 }
                 return false;
             }
 
-            private void setUpTouchUpListener(Canvas c, RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, float dX, float dY, int actionState, bool isCurrentlyActive)
+            private void SetUpTouchUpListener(Canvas c, RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, float dX, float dY, int actionState, bool isCurrentlyActive)
             {
                 recyclerView.SetOnTouchListener(new RcOntouchUpListener(c, recyclerView, viewHolder, dX, dY, actionState, isCurrentlyActive));
             }

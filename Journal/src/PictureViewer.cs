@@ -45,31 +45,31 @@ namespace Journal
             Palette palette = bitmap == null ? null : Palette.From(bitmap).Generate();
             if (palette?.DominantSwatch != null)
             {
-                Palette.Swatch swatch = palette.VibrantSwatch;
-                Palette.Swatch swatch2 = palette.DarkVibrantSwatch;
+                Palette.Swatch vibrantSwatch = palette.VibrantSwatch;
+                Palette.Swatch darkSwatch = palette.DarkVibrantSwatch;
 
 
                 // Status bar and toolbar fall back to the dark muted colour, then the dominant one,
                 // when the photo has no dark vibrant colour.
-                if (swatch2 == null)
+                if (darkSwatch == null)
                 {
-                    swatch2 = palette.DarkMutedSwatch ?? palette.DominantSwatch;
-                    Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
-                    toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
+                    darkSwatch = palette.DarkMutedSwatch ?? palette.DominantSwatch;
+                    Window.SetStatusBarColor(new Android.Graphics.Color(darkSwatch!.Rgb));
+                    toolbar.SetBackgroundColor(new Android.Graphics.Color(darkSwatch.Rgb));
                 }
 
                 // Background falls back to the dominant colour when there is no vibrant colour.
-                if (swatch == null)
+                if (vibrantSwatch == null)
                 {
-                    swatch = palette.DominantSwatch;
-                    ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
+                    vibrantSwatch = palette.DominantSwatch;
+                    ln!.SetBackgroundColor(new Android.Graphics.Color(vibrantSwatch!.Rgb));
                 }
 
                 // Applied again after the fallbacks so the chosen swatches are set whether or not a
                 // fallback ran.
-                Window.SetStatusBarColor(new Android.Graphics.Color(swatch2!.Rgb));
-                toolbar.SetBackgroundColor(new Android.Graphics.Color(swatch2.Rgb));
-                ln!.SetBackgroundColor(new Android.Graphics.Color(swatch!.Rgb));
+                Window.SetStatusBarColor(new Android.Graphics.Color(darkSwatch!.Rgb));
+                toolbar.SetBackgroundColor(new Android.Graphics.Color(darkSwatch.Rgb));
+                ln!.SetBackgroundColor(new Android.Graphics.Color(vibrantSwatch!.Rgb));
             }
             img!.SetImageURI(Uri.Parse(selectedPicture));
             // Glide loads the same path into the view, replacing the image set from the URI just
