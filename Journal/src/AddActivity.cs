@@ -194,7 +194,7 @@ namespace Journal
             gfb.Click += (s, e) =>
             {
                 CloseFabMenu();
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) == Permission.Denied)
                     {
@@ -214,7 +214,7 @@ namespace Journal
         {
             // Bar colours can only be set from API 21. The bars are made transparent so the
             // gradient window background shows through.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 var window = a.Window;
                 var background = ContextCompat.GetDrawable(a, Resource.Drawable.gradient_color);
@@ -629,8 +629,8 @@ namespace Journal
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            // -1 is Result.Ok. A cancelled pick or missing data adds nothing.
-            if (requestCode == IMAGE_BROWSE && (int)resultCode == -1 && data != null)
+            // A cancelled pick or missing data adds nothing.
+            if (requestCode == IMAGE_BROWSE && resultCode == Result.Ok && data != null)
             {
                 var imageUri = data.Data;
                 noteimage = new NoteImage();
@@ -657,7 +657,7 @@ namespace Journal
                     _adapter.NotifyDataSetChanged();
                 }
             }
-            else if (requestCode == IMAGE_CAPTURE && (int)resultCode == -1)
+            else if (requestCode == IMAGE_CAPTURE && resultCode == Result.Ok)
             {
                 // The camera wrote the full image to picturePath, chosen when the camera button
                 // was tapped, so it is decoded from there.

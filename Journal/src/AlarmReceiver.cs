@@ -25,11 +25,11 @@ namespace Journal
             mBuilder.SetSmallIcon(Resource.Drawable.icon_1);
             mBuilder.SetContentTitle("Daily reminder");
             mBuilder.SetContentText("Dont forget to add entry to your diary");
-            mBuilder.SetPriority(0);
+            mBuilder.SetPriority(NotificationCompat.PriorityDefault);
             mBuilder.SetContentIntent(pendingIntent);
             mBuilder.SetAutoCancel(true);
-            // -1 is DEFAULT_ALL: default sound, vibration and lights.
-            mBuilder.SetDefaults(-1);
+            // Default sound, vibration and lights.
+            mBuilder.SetDefaults(NotificationCompat.DefaultAll);
             // The fixed id 100 makes each reminder replace the previous one instead of stacking.
             notificationManager.Notify(100, mBuilder.Build());
 

@@ -104,7 +104,7 @@ namespace Journal
         {
             // Transparent system bars require API 21 or higher. On older versions the window keeps
             // its theme defaults.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 AWindow window = a.Window;
 

@@ -249,7 +249,7 @@ namespace Journal
         /// </summary>
         private void CreateNotificationChannel()
         {
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 NotificationChannel channel = new NotificationChannel(Channel_ID, "daily entry reminder",
                 NotificationImportance.High);
@@ -287,7 +287,7 @@ namespace Journal
         [Android.Annotation.TargetApi(Value = 20)]
         public static void SetStatusBarGradient(Activity a)
         {
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 AWindow window = a.Window;
 

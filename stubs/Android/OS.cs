@@ -22,6 +22,7 @@ namespace Android.OS
     {
         Lollipop = 21,
         M = 23,
+        O = 26,
         Q = 29
     }
 

@@ -42,6 +42,10 @@ namespace AndroidX.Core.App
 {
     public static class NotificationCompat
     {
+        public const int PriorityDefault = 0;
+
+        public const int DefaultAll = -1;
+
         public class Builder : Java.Lang.Object
         {
             readonly Notification notification = new Notification();
