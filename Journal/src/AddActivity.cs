@@ -357,8 +357,7 @@ namespace Journal
                                 try
                                 {
                                     using var stream = new FileStream(path, FileMode.Create);
-                                    var a = _listofimages[i].bitmap;
-                                    await a.CompressAsync(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
+                                    await _listofimages[i].bitmap.CompressAsync(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
                                     stream.Close();
                                 }
                                 catch (Exception)
@@ -389,8 +388,7 @@ namespace Journal
                     }
                     catch (Exception ex)
                     {
-                        string err = ex.ToString();
-                        Toast.MakeText(this, err, ToastLength.Long).Show();
+                        Toast.MakeText(this, ex.ToString(), ToastLength.Long).Show();
                     }
                     editClicked = 0;
                 }
@@ -485,8 +483,7 @@ namespace Journal
                                 try
                                 {
                                     using FileStream stream = new FileStream(path, FileMode.Create);
-                                    var bitmap = _listofimages[i].bitmap;
-                                    await bitmap.CompressAsync(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
+                                    await _listofimages[i].bitmap.CompressAsync(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
                                     stream.Close();
                                 }
                                 catch (Exception)
@@ -513,8 +510,7 @@ namespace Journal
                     }
                     catch (Exception ex)
                     {
-                        string err = ex.ToString();
-                        Toast.MakeText(this, err, ToastLength.Long).Show();
+                        Toast.MakeText(this, ex.ToString(), ToastLength.Long).Show();
                     }
 
                 }

@@ -19,15 +19,13 @@ namespace Journal
         {
             return await Task.Run(() =>
             {
-                byte[] bitmaparray;
                 using(var stream=new MemoryStream())
                 {
                     // PNG is lossless, so the quality value 100 has no effect; decoding the bytes
                     // gives back the same pixels.
                     bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-                    bitmaparray = stream.ToArray();
+                    return stream.ToArray();
                 }
-                return bitmaparray;
             });
         }
         public static byte[] ConvertToByteArray(Bitmap bitmap)
@@ -35,8 +33,7 @@ namespace Journal
             using (var stream = new MemoryStream())
             {
                 bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-                byte[] bitmaparray = stream.ToArray();
-                return bitmaparray;
+                return stream.ToArray();
             }
         }
 
@@ -46,16 +43,14 @@ namespace Journal
         /// </summary>
         public static Bitmap ConvertToBitmap(byte[] bitmaparray)
         {
-            Bitmap bitmap = BitmapFactory.DecodeByteArray(bitmaparray, 0, bitmaparray.Length);
-                return bitmap;    
+            return BitmapFactory.DecodeByteArray(bitmaparray, 0, bitmaparray.Length);
         }
 
         public static async Task<Bitmap> ConvertToBitmapAsync(byte[] bitmaparray)
         {
             return await Task.Run(() =>
             {
-                Bitmap bitmap = BitmapFactory.DecodeByteArray(bitmaparray, 0, bitmaparray.Length);
-                return bitmap;
+                return BitmapFactory.DecodeByteArray(bitmaparray, 0, bitmaparray.Length);
             });
         }
         /// <summary>
@@ -73,7 +68,7 @@ namespace Journal
                    bitmap.Compress(Bitmap.CompressFormat.Jpeg, 20, stream);
                }
                var path = MediaStore.Images.Media.InsertImage(ctx.ContentResolver, bitmap, "Title", null);
-               return Android.Net.Uri.Parse(path.ToString());
+               return Android.Net.Uri.Parse(path);
            });
         }
         /// <summary>
@@ -86,12 +81,11 @@ namespace Journal
             return await Task.Run(() =>
            {
                float ratio = Math.Min(
-                (float)maxImageSize / originalImage.Width,
-                (float)maxImageSize / originalImage.Height);
-               int width = (int)Math.Round((double)(ratio * originalImage.Width));
-               int height = (int)Math.Round((double)(ratio * originalImage.Height));
-               Bitmap newBitmap = Bitmap.CreateScaledBitmap(originalImage, width, height, filter);
-               return newBitmap;
+                maxImageSize / originalImage.Width,
+                maxImageSize / originalImage.Height);
+               int width = (int)Math.Round(ratio * originalImage.Width);
+               int height = (int)Math.Round(ratio * originalImage.Height);
+               return Bitmap.CreateScaledBitmap(originalImage, width, height, filter);
            });
         }
 

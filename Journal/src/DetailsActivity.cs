@@ -367,10 +367,9 @@ namespace Journal
             {
                     await DBEngine.DB.DeleteAsync(entries[pos]);
             }).Wait();
-            var e = entries[pos];
             // The entry must be removed from the in-memory list and then the adapter told, in that
             // order, for the main list to stay in step at index pos.
-            EntryRecyclerviewAdapter._entries.Remove(e);
+            EntryRecyclerviewAdapter._entries.Remove(entries[pos]);
             MainActivity.entryadapter.NotifyItemRemoved(pos);
             Toast.MakeText(ctx, "delete", ToastLength.Short).Show();
             dialog.Dismiss();

@@ -101,8 +101,7 @@ namespace Journal
         /// </summary>
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var item = _entries[position];
-            (holder as EntryViewHolder).Bind(item, position);
+            (holder as EntryViewHolder).Bind(_entries[position], position);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent,int viewType)
@@ -300,10 +299,8 @@ namespace Journal
                 // Only the first photo is shown, and Glide loads it from the stored path.
                 if (entry.Photos.Count != 0)
                 {
-                    var picture = entry.Photos[0].PicturePath;
-
                     Glide.With(ItemView.Context)
-                        .Load(picture)
+                        .Load(entry.Photos[0].PicturePath)
                         .Into(entry_photo);
                 }
                 
@@ -320,9 +317,7 @@ namespace Journal
 
                 popupMenu.MenuInflater.Inflate(Resource.Menu.options_layout, popupMenu.Menu);
 
-                int pos = clicked_position;
-
-                popupMenu.SetOnMenuItemClickListener(new ContextMenuListener(v.Context, pos));
+                popupMenu.SetOnMenuItemClickListener(new ContextMenuListener(v.Context, clicked_position));
 
                 popupMenu.Show();     
 

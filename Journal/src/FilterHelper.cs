@@ -61,11 +61,9 @@ namespace Journal
 
         protected override void PublishResults(ICharSequence constraint, FilterResults results)
         {
-            var filteredentry = ((JavaList<Entry>)results.Values);
-
             // The JavaList is copied into a new List before it replaces the adapter's shared
             // entries.
-            adapter.SetEntries(new List<Entry>(filteredentry));
+            adapter.SetEntries(new List<Entry>((JavaList<Entry>)results.Values));
             
         }
     }

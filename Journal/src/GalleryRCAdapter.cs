@@ -30,8 +30,7 @@ namespace Journal
         }
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var picture = pictures[position];
-            Glide.With(ctx).Load(picture).Into(((GalleryViewHolder)holder).img);
+            Glide.With(ctx).Load(pictures[position]).Into(((GalleryViewHolder)holder).img);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

@@ -149,7 +149,7 @@ namespace Journal
 
                 if (searchview.Text.ToString() == "")
                 {
-                    entryadapter.SetEntries(new List<Entry>((await DBEngine.DB.GetAllWithChildrenAsync<Entry>()) ));
+                    entryadapter.SetEntries(new List<Entry>(await DBEngine.DB.GetAllWithChildrenAsync<Entry>()));
 
                     entryadapter.NotifyDataSetChanged();
 
@@ -203,16 +203,11 @@ namespace Journal
 
                 Bundle bundle = new Bundle();
 
-                List<Entry> selectedEntry = new List<Entry>();
-
                 var entries = EntryRecyclerviewAdapter.GetEntries();
 
                 var entry = entries[e];
 
-                var _pictures = entry.Photos;
-
-               
-                foreach (var p in _pictures)
+                foreach (var p in entry.Photos)
                 {
                     pictures.Add(p.PicturePath);
                 }
@@ -340,7 +335,7 @@ namespace Journal
         {
             base.OnResume();
 
-            entryadapter.SetEntries(new List<Entry>((await DBEngine.DB.GetAllWithChildrenAsync<Entry>())));
+            entryadapter.SetEntries(new List<Entry>(await DBEngine.DB.GetAllWithChildrenAsync<Entry>()));
 
             rc.SetAdapter(null);
 
@@ -441,9 +436,7 @@ namespace Journal
                 // the database delete.
                 Task.Run(async () => { await DBEngine.DB.DeleteAsync(entries[p]);}).Wait();
 
-                var selected_entry = entries[p];
-               
-                EntryRecyclerviewAdapter._entries.Remove(selected_entry);
+                EntryRecyclerviewAdapter._entries.Remove(entries[p]);
 
                 // Only this one position is notified, so rows after it animate up by one.
                 entryadapter.NotifyItemRemoved(p);

@@ -44,9 +44,7 @@ namespace Journal
                 return null;
             }
 
-            var result = new JavaHolder(value);
-
-            return result;
+            return new JavaHolder(value);
         }
     }
 }

@@ -35,8 +35,6 @@ namespace Journal
             toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
             SetSupportActionBar(toolbar);
             ln = FindViewById<LinearLayout>(Resource.Id.ln);
-            var intent = Intent;
-            var extras = intent.Extras;
             // selectedPicture must be set as a file path before this activity starts; it is read
             // once here.
             Bitmap bitmap = BitmapFactory.DecodeFile(selectedPicture);
@@ -54,7 +52,7 @@ namespace Journal
                 if (darkSwatch == null)
                 {
                     darkSwatch = palette.DarkMutedSwatch ?? palette.DominantSwatch;
-                    Window.SetStatusBarColor(new Android.Graphics.Color(darkSwatch!.Rgb));
+                    Window.SetStatusBarColor(new Android.Graphics.Color(darkSwatch.Rgb));
                     toolbar.SetBackgroundColor(new Android.Graphics.Color(darkSwatch.Rgb));
                 }
 
@@ -62,16 +60,16 @@ namespace Journal
                 if (vibrantSwatch == null)
                 {
                     vibrantSwatch = palette.DominantSwatch;
-                    ln!.SetBackgroundColor(new Android.Graphics.Color(vibrantSwatch!.Rgb));
+                    ln.SetBackgroundColor(new Android.Graphics.Color(vibrantSwatch.Rgb));
                 }
 
                 // Applied again after the fallbacks so the chosen swatches are set whether or not a
                 // fallback ran.
-                Window.SetStatusBarColor(new Android.Graphics.Color(darkSwatch!.Rgb));
+                Window.SetStatusBarColor(new Android.Graphics.Color(darkSwatch.Rgb));
                 toolbar.SetBackgroundColor(new Android.Graphics.Color(darkSwatch.Rgb));
-                ln!.SetBackgroundColor(new Android.Graphics.Color(vibrantSwatch!.Rgb));
+                ln.SetBackgroundColor(new Android.Graphics.Color(vibrantSwatch.Rgb));
             }
-            img!.SetImageURI(Uri.Parse(selectedPicture));
+            img.SetImageURI(Uri.Parse(selectedPicture));
             // Glide loads the same path into the view, replacing the image set from the URI just
             // above.
             Glide.With(this).Load(selectedPicture).Into(img);
