@@ -74,7 +74,7 @@ namespace Journal
         public static bool isFabOpen;
         private TextView tiptxt;
         private NoteImage noteimage;
-        private Android.OS.Bundle b;
+        private Android.OS.Bundle extras;
         public static int position;
         private RecyclerView _rc;
         private Spinner _mood;
@@ -113,13 +113,13 @@ namespace Journal
             // A new entry starts with an empty gallery. The edit branch replaces this adapter.
             _adapter = new ImageGalleryAdapter(this, _listofimages);
             intentData = Intent;
-            b = intentData.Extras;
+            extras = intentData.Extras;
 
 
             // Edit mode fills the form from the entry at the position passed in the extra.
-            if (b != null && intentData.HasExtra(EDIT_ENTRY))
+            if (extras != null && intentData.HasExtra(EDIT_ENTRY))
             {
-                int pos = b.GetInt(EDIT_ENTRY);
+                int pos = extras.GetInt(EDIT_ENTRY);
                 entries = EntryRecyclerviewAdapter.GetEntries();
                 SelectedEntry = entries[pos];
                 _entry_title.Text = entries[pos].Title;
@@ -127,19 +127,19 @@ namespace Journal
                 // EmojiPos is the spinner position stored at save time, so this restores the same
                 // mood.
                 _mood.SetSelection(entries[pos].EmojiPos);
-                var templist = entries[pos].Photos;
-                List<NoteImage> x = new List<NoteImage>();
+                var photos = entries[pos].Photos;
+                List<NoteImage> images = new List<NoteImage>();
 
                 // Stored photo paths are decoded back into bitmaps, so the gallery and save work
                 // on bitmaps in both modes.
-                foreach (var item in templist)
+                foreach (var item in photos)
                 {       
-                    x.Add(new NoteImage {
+                    images.Add(new NoteImage {
                         bitmap = BitmapFactory.DecodeFile(item.PicturePath)
                     
                     });
                 }
-                _listofimages = x;
+                _listofimages = images;
                 _adapter = new ImageGalleryAdapter(this, _listofimages);
             }
 
@@ -258,9 +258,9 @@ namespace Journal
             if (item.ItemId == Resource.Id.action_save)
             {
                 //Edit entry 
-                if (b != null && intentData.HasExtra(EDIT_ENTRY) && editClicked == 1)
+                if (extras != null && intentData.HasExtra(EDIT_ENTRY) && editClicked == 1)
                 {
-                    int pos = b.GetInt(EDIT_ENTRY);
+                    int pos = extras.GetInt(EDIT_ENTRY);
                     var entries = EntryRecyclerviewAdapter.GetEntries();
 
                     // Title and note are both required. Returning false here skips Finish, so the

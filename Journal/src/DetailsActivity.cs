@@ -46,8 +46,8 @@ namespace Journal
 
         public static GalleryRCAdapter _rCAdapter;
         private RecyclerView _galleryrc;
-        private Paint mpaint;
-        private Paint paint2;
+        private Paint fillPaint;
+        private Paint textPaint;
         private Bitmap emoji;
         private ImageButton hideGallery;
         private AndroidX.AppCompat.Widget.Toolbar _toolbar;
@@ -65,12 +65,12 @@ namespace Journal
             InitFontFace();
             SetStatusBarGradient(this);
             SetContentView(Resource.Layout.activity_detailscreen);
-            mpaint = new Paint();
-            mpaint.Color = Android.Graphics.Color.Azure;
-            mpaint.SetStyle(Paint.Style.Fill);
-            paint2 = new Paint();
-            paint2.Color = Android.Graphics.Color.Beige;
-            paint2.TextSize = 22;
+            fillPaint = new Paint();
+            fillPaint.Color = Android.Graphics.Color.Azure;
+            fillPaint.SetStyle(Paint.Style.Fill);
+            textPaint = new Paint();
+            textPaint.Color = Android.Graphics.Color.Beige;
+            textPaint.TextSize = 22;
             hideGallery = FindViewById<ImageButton>(Resource.Id.btnHideGallery);
 
             _toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.btn_toolbar_details);

@@ -50,7 +50,7 @@ namespace Journal
 
         private EditText searchview;
 
-        private ImageButton searchb;
+        private ImageButton searchButton;
 
         private AlarmManager alarmManager;
 
@@ -102,7 +102,7 @@ namespace Journal
 
             searchview = FindViewById<EditText>(Resource.Id.search_field);
 
-            searchb = FindViewById<ImageButton>(Resource.Id.search_button);
+            searchButton = FindViewById<ImageButton>(Resource.Id.search_button);
 
             toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
 
